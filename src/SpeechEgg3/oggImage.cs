@@ -1,0 +1,111 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace pelveRio
+{
+    class oggImage : oggFigure
+    {
+        protected Image image;
+        protected oggImageBase64String imageBase64;
+
+        public override Point Position
+        {
+            get 
+            {
+                return base.Position;
+            }
+            set
+            {
+                base.Position = value; 
+            }
+        }
+        public Image Image
+        {
+            get { return image; }
+            set { image = value; } 
+        }
+        public Size OriginalSize
+        {
+            get { return image.Size; }
+        }
+
+        public oggImage(Control parentCtrl, Point _pos, int _width, int _height)
+            : base(parentCtrl, _pos, _width, _height)
+        {
+        }
+        public oggImage(Control parentCtrl, Point _pos, int _width, int _height, Image _image)
+            : base(parentCtrl, _pos, _width, _height) 
+        {
+            Image = _image;
+        }
+
+        public override oggSerializableObject ToSerialize()
+        {
+            oggSerializableImageFigure sEgg = new oggSerializableImageFigure();
+
+            CopySerialize(sEgg);
+
+            return sEgg;
+        }
+        public override void CopySerialize(oggSerializableObject obj)
+        {
+            base.CopySerialize(obj);
+
+            if (obj is oggSerializableImageFigure && image != null)
+            {
+                oggSerializableImageFigure sEgg = (oggSerializableImageFigure)obj;
+                System.IO.MemoryStream ms = new System.IO.MemoryStream();
+                image.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                
+                if (imageBase64 == null) imageBase64 = new oggImageBase64String(Convert.ToBase64String(ms.GetBuffer()));
+                
+                sEgg.imageBase64 = imageBase64;
+
+                ms.Dispose();
+            }
+        }
+        public override void FromSerialize(oggSerializableObject obj)
+        {
+            base.FromSerialize(obj);
+
+            if (obj is oggSerializableImageFigure)
+            {
+                oggSerializableImageFigure sEgg = (oggSerializableImageFigure)obj;
+
+                System.IO.MemoryStream ms = new System.IO.MemoryStream(Convert.FromBase64String(sEgg.imageBase64.imageBase64));
+                
+                image = Image.FromStream(ms);
+                
+                ms.Dispose();
+            }
+        }
+        public override oggObject Clone()
+        {
+            oggImage obj = new oggImage(Parent, position, width, height);
+
+            base.Clone(obj);
+
+            obj.image = (Image)image.Clone();
+
+            return obj;
+        }
+        
+        public void LoadImage(string filename)
+        {
+            if (image != null) image.Dispose();
+
+            image = new Bitmap(filename);
+        }
+        public void ReadClipboardImage()
+        {
+            image = Clipboard.GetImage();
+        }
+        internal override void DrawFigure(Graphics g)
+        {
+            if (image != null) g.DrawImage(image, 0, 0, width, height);
+
+            base.DrawFigure(g);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace pelveRio
+{
+    interface oggILocalization
+    {
+        void changeCulture();
+    }
+}
