@@ -607,6 +607,7 @@ namespace pelveRio
 		protected void updateString()
 		{
 			strings.Clear();
+			bool restrict = restrictSelectUpdate;
 			restrictSelectUpdate = true;
 
 			try
@@ -630,7 +631,7 @@ namespace pelveRio
 			}
 			finally
 			{
-				restrictSelectUpdate = false;
+				restrictSelectUpdate = restrict;
 			}
 		}
 

@@ -1,0 +1,64 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace pelveRio
+{
+	/// <summary>
+	/// 図形やファイル処理からメイン画面へ橋渡しをする
+	/// </summary>
+	internal static class oggBroker
+	{
+		public static mainForm mainForm;
+
+		public static void ShowErrorMessage(string caption, Exception ex)
+		{
+			MessageBox.Show(ex.Message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+		}
+
+		#region ステータスバーの進捗表示
+
+		public static void StartProgressBar(int max, string text)
+		{
+			mainForm.mainProgressBar.Maximum = max;
+			mainForm.mainProgressBar.Value = 0;
+			mainForm.progressBarLabel.Text = text;
+			mainForm.mainStatusStrip.Refresh();
+		}
+
+		public static void ProgressProgressBar()
+		{
+			mainForm.mainProgressBar.Increment(1);
+			mainForm.mainStatusStrip.Refresh();
+		}
+
+		public static void CloseProgressBar(string text)
+		{
+			mainForm.mainProgressBar.Value = 0;
+			mainForm.progressBarLabel.Text = text;
+		}
+
+		#endregion
+
+		public static ContextMenuStrip getRichTextContextMenu()
+		{
+			return mainForm.richTextContextMenuStrip;
+		}
+
+		/// <summary>
+		/// 編集中の文字の書式をツールバーに知らせる
+		/// </summary>
+		public static void appriseFont(Font font, Color color, oggHorizontalAlignment align)
+		{
+			mainForm.updateFlag = false;
+			try
+			{
+				mainForm.changeFontTool(font, color, align);
+			}
+			finally
+			{
+				mainForm.updateFlag = true;
+			}
+		}
+	}
+}

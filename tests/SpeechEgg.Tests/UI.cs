@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace pelveRio.Tests
+{
+	/// <summary>
+	/// Mono's Windows Forms belongs to the first thread that uses it, so every test runs its
+	/// body on one STA thread, with the main window built as Program.Main builds it.
+	/// </summary>
+	internal static class UI
+	{
+		private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+		static UI()
+		{
+			Thread thread = new Thread(delegate()
+			{
+				Application.EnableVisualStyles();
+				Application.SetCompatibleTextRenderingDefault(false);
+				foreach (Action action in work.GetConsumingEnumerable())
+				{
+					action();
+				}
+			});
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.IsBackground = true;
+			thread.Start();
+		}
+
+		public static void Run(Action body)
+		{
+			Exception error = null;
+			using (ManualResetEvent done = new ManualResetEvent(false))
+			{
+				work.Add(delegate()
+				{
+					try { body(); }
+					catch (Exception e) { error = e; }
+					finally { done.Set(); }
+				});
+				done.WaitOne();
+			}
+			if (error != null)
+			{
+				throw new Exception(error.Message, error);
+			}
+		}
+
+		/// <summary>
+		/// A new main window with an empty "New" canvas, as the program starts.
+		/// </summary>
+		public static mainForm NewForm(params string[] args)
+		{
+			mainForm form = new mainForm(args);
+			form.CreateControl();
+			return form;
+		}
+
+		/// <summary>
+		/// Runs an action that opens modal dialogs and closes each with Escape, returning their texts.
+		/// </summary>
+		public static List<string> ClosingDialogs(Action action)
+		{
+			List<string> seen = new List<string>();
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+				{
+					if (f.Modal)
+					{
+						seen.Add(f.Text + ": " + string.Join(" ", collectTexts(f)));
+						f.Close();
+						break;
+					}
+				}
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Dispose(); }
+			return seen;
+		}
+
+		private static IEnumerable<string> collectTexts(Control c)
+		{
+			foreach (Control child in c.Controls)
+			{
+				yield return child.Text;
+				foreach (string t in collectTexts(child)) yield return t;
+			}
+		}
+	}
+}
