@@ -396,6 +396,7 @@ namespace pelveRio
                 shadowPen.CustomEndCap = linePen.CustomEndCap;
             }
             catch (ArgumentException) { } 
+            catch (NullReferenceException) { } // Mono: 線端が未設定のときはnullが返る
         }
         public override void LostFocus()
         {

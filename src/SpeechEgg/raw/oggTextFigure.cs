@@ -423,6 +423,8 @@ namespace pelveRio
 
 		protected void DrawString(Graphics g)
 		{
+			// textPositionはキャンバス上の位置なので、図形の位置へ移した座標系を戻す
+			g.ResetTransform();
 			///全体として何番目の文字か
 			int totalpos = 0;
 			///カラムの何番目の文字か
@@ -612,6 +614,8 @@ namespace pelveRio
 
 			try
 			{
+				// Mono: 空の文字列では選択の書式を読めない
+				if (rtbox.TextLength == 0) return;
 				rtbox.Select(0, 1);
 				oggString nowString = new oggString(rtbox.SelectedText, rtbox.SelectionColor, rtbox.SelectionFont, rtbox.SelectionAlignment);
 				for (int i = 1; i < rtbox.TextLength; i++)
