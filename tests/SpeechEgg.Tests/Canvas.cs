@@ -62,9 +62,15 @@ namespace pelveRio.Tests
 			get { return (oggFileTab)typeof(oggChildPanel).GetField("fileTab", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Panel); }
 		}
 
+		/// <summary>Clicks a menu item or tool-bar button of the main window.</summary>
 		public void Menu(string name)
 		{
-			((ToolStripMenuItem)typeof(mainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form)).PerformClick();
+			((ToolStripItem)typeof(mainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form)).PerformClick();
+		}
+
+		public T Field<T>(string name)
+		{
+			return (T)typeof(mainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
 		}
 
 		private void call(string method, object args)

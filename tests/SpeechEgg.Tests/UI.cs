@@ -52,14 +52,17 @@ namespace pelveRio.Tests
 		}
 
 		/// <summary>
-		/// A new main window with an empty "New" canvas, as the program starts.
+		/// A new main window with an empty "New" canvas, shown as the program starts; the trial
+		/// dialog it shows is closed and its texts kept in TrialDialog.
 		/// </summary>
 		public static mainForm NewForm(params string[] args)
 		{
 			mainForm form = new mainForm(args);
-			form.CreateControl();
+			TrialDialog = ClosingDialogs(form.Show);
 			return form;
 		}
+
+		public static List<string> TrialDialog;
 
 		/// <summary>
 		/// Runs an action that opens modal dialogs and closes each with Escape, returning their texts.
@@ -82,7 +85,14 @@ namespace pelveRio.Tests
 				}
 			};
 			timer.Start();
-			try { action(); }
+			try
+			{
+				action();
+				for (int i = 0; i < 5; i++)
+				{
+					Application.DoEvents();
+				}
+			}
 			finally { timer.Dispose(); }
 			return seen;
 		}

@@ -609,7 +609,6 @@ namespace pelveRio
 		protected void updateString()
 		{
 			strings.Clear();
-			bool restrict = restrictSelectUpdate;
 			restrictSelectUpdate = true;
 
 			try
@@ -635,7 +634,7 @@ namespace pelveRio
 			}
 			finally
 			{
-				restrictSelectUpdate = restrict;
+				restrictSelectUpdate = false;
 			}
 		}
 

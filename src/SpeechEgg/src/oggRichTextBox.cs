@@ -13,6 +13,7 @@ namespace pelveRio {
 		private bool		stopPaint;
 
 		public oggRichTextBox () : base () {
+			WordWrap = Type.GetType("Mono.Runtime") == null;	// Monoは折り返した行の段落書式を読むと例外になる
 			ResetSelection ();
 		}
 
