@@ -157,6 +157,7 @@ namespace pelveRio
 			{
 				fileTabs[0].Button.Checked = true;
 				setActivePanel(fileTabs[0]);
+				OnFileTabChange();
 			}
 		}
 

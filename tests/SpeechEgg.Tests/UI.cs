@@ -34,6 +34,11 @@ namespace pelveRio.Tests
 
 		public static void Run(Action body)
 		{
+			if (Thread.CurrentThread.GetApartmentState() == ApartmentState.STA && Thread.CurrentThread.IsBackground)
+			{
+				body();
+				return;
+			}
 			Exception error = null;
 			using (ManualResetEvent done = new ManualResetEvent(false))
 			{
@@ -65,9 +70,10 @@ namespace pelveRio.Tests
 		public static List<string> TrialDialog;
 
 		/// <summary>
-		/// Runs an action that opens modal dialogs and closes each with Escape, returning their texts.
+		/// Runs an action that opens modal dialogs and closes each (with the button of that text,
+		/// if there is one), returning their texts.
 		/// </summary>
-		public static List<string> ClosingDialogs(Action action)
+		public static List<string> ClosingDialogs(Action action, string button = null)
 		{
 			List<string> seen = new List<string>();
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -79,7 +85,8 @@ namespace pelveRio.Tests
 					if (f.Modal)
 					{
 						seen.Add(f.Text + ": " + string.Join(" ", collectTexts(f)));
-						f.Close();
+						Button b = findButton(f, button);
+						if (b != null) b.PerformClick(); else f.Close();
 						break;
 					}
 				}
@@ -95,6 +102,17 @@ namespace pelveRio.Tests
 			}
 			finally { timer.Dispose(); }
 			return seen;
+		}
+
+		private static Button findButton(Control c, string text)
+		{
+			foreach (Control child in c.Controls)
+			{
+				if (child is Button && child.Text.Replace("&", "") == text) return (Button)child;
+				Button b = findButton(child, text);
+				if (b != null) return b;
+			}
+			return null;
 		}
 
 		private static IEnumerable<string> collectTexts(Control c)

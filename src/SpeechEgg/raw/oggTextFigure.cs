@@ -609,6 +609,7 @@ namespace pelveRio
 		protected void updateString()
 		{
 			strings.Clear();
+			bool restrict = restrictSelectUpdate;
 			restrictSelectUpdate = true;
 
 			try
@@ -634,7 +635,7 @@ namespace pelveRio
 			}
 			finally
 			{
-				restrictSelectUpdate = false;
+				restrictSelectUpdate = restrict;
 			}
 		}
 

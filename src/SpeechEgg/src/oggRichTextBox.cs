@@ -44,6 +44,18 @@ namespace pelveRio {
 			}
 		}
 
+		// Monoは最後の段落の\parも改行として読むので、Windowsと同じく読まないようにする
+		public new string Rtf {
+			get { return base.Rtf; }
+			set {
+				int i = value.LastIndexOf ("\\par");
+				if (Type.GetType ("Mono.Runtime") != null && i >= 0 && value.Substring (i + 4).Trim ('}', '\r', '\n', ' ', '\0') == "") {
+					value = value.Remove (i, 4);
+				}
+				base.Rtf = value;
+			}
+		}
+
 		// ダミークリック
 		public void OnMouseClick(Point pos) {
 			OnMouseClick (new MouseEventArgs (MouseButtons.Left, 1, pos.X, pos.Y, 0));
