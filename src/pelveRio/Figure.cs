@@ -257,7 +257,10 @@ namespace pelveRio {
 			rect.Y -= this.position.Y;
 			Region reg = new Region(rect);
 			reg.Intersect(this.path.GraphicsPath);
-			RectangleF r = reg.GetBounds(Parent.CreateGraphics());
+			RectangleF r;
+			using(Graphics g = Parent.CreateGraphics()) {
+				r = reg.GetBounds(g);
+			}
 
 			return (r.Width == 0 && r.Height == 0) ? false : true;
 		}

@@ -75,6 +75,18 @@ namespace pelveRio.Tests
 		/// </summary>
 		public static List<string> ClosingDialogs(Action action, string button = null)
 		{
+			return ClosingDialogs(action, delegate(Form f)
+			{
+				Button b = findButton(f, button);
+				if (b != null) b.PerformClick(); else f.Close();
+			});
+		}
+
+		/// <summary>
+		/// Runs an action that opens modal dialogs and lets answer close each, returning their texts.
+		/// </summary>
+		public static List<string> ClosingDialogs(Action action, Action<Form> answer)
+		{
 			List<string> seen = new List<string>();
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timer.Interval = 200;
@@ -85,8 +97,7 @@ namespace pelveRio.Tests
 					if (f.Modal)
 					{
 						seen.Add(f.Text + ": " + string.Join(" ", collectTexts(f)));
-						Button b = findButton(f, button);
-						if (b != null) b.PerformClick(); else f.Close();
+						answer(f);
 						break;
 					}
 				}
@@ -104,15 +115,33 @@ namespace pelveRio.Tests
 			return seen;
 		}
 
-		private static Button findButton(Control c, string text)
+		/// <summary>
+		/// Answers Mono's file dialog with a file name.
+		/// </summary>
+		public static Action<Form> FileName(string path)
+		{
+			return delegate(Form f)
+			{
+				ComboBox name = find<ComboBox>(f, delegate(ComboBox box) { return box.DropDownStyle == ComboBoxStyle.DropDown; });
+				name.Text = path;
+				findButton(f, f.Text.StartsWith("Save") ? "Save" : "Open").PerformClick();
+			};
+		}
+
+		private static T find<T>(Control c, Predicate<T> match) where T : Control
 		{
 			foreach (Control child in c.Controls)
 			{
-				if (child is Button && child.Text.Replace("&", "") == text) return (Button)child;
-				Button b = findButton(child, text);
-				if (b != null) return b;
+				if (child is T && match((T)child)) return (T)child;
+				T found = find<T>(child, match);
+				if (found != null) return found;
 			}
 			return null;
+		}
+
+		public static Button findButton(Control c, string text)
+		{
+			return find<Button>(c, delegate(Button b) { return b.Text.Replace("&", "") == text; });
 		}
 
 		private static IEnumerable<string> collectTexts(Control c)

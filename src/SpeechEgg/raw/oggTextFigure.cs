@@ -476,8 +476,10 @@ namespace pelveRio
 
 		protected void updateStringFigure()
 		{
-			Graphics g = Parent.CreateGraphics();
-			updateStringFigure(g);
+			using (Graphics g = Parent.CreateGraphics())
+			{
+				updateStringFigure(g);
+			}
 		}
 
 		protected void updateStringFigure(Graphics g)

@@ -1,0 +1,146 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+using Xunit;
+
+namespace pelveRio.Tests
+{
+	public class ClipboardTests
+	{
+		[Fact]
+		public void AnAggregationSerializesItsFiguresFromTheirCommonBounds()
+		{
+			UI.Run(delegate
+			{
+				Canvas c = new Canvas();
+				oggObject box = c.Drop("Box", 40, 30);
+				oggObject line = c.Drop("Line", 100, 80);
+				oggAggregation ag = new oggAggregation(new List<oggObject> { box, line });
+				Assert.Equal(Rectangle.Union(box.ImageBounds, line.ImageBounds), ag.ImageBounds);
+
+				oggSerializableAggregation sAg = ag.ToSerialize();
+				Assert.Equal(ag.ImageBounds.Location, sAg.position);
+				Assert.Equal(oggFigureType.Box, sAg.figures[0].FigureType);
+				Assert.Equal(new Point(40, 30), sAg.figures[0].position);
+				Assert.Equal(oggFigureType.Line, sAg.figures[1].FigureType);
+				c.Form.Dispose();
+			});
+		}
+
+		[Fact]
+		public void FiguresOnTheClipboardArePastedAtThePointerOrInTheMiddle()
+		{
+			UI.Run(delegate
+			{
+				Canvas c = new Canvas();
+				oggObject box = c.Drop("RoundBoxBalloon", 40, 30);
+				((oggIHaveText)box).Text = "copied";
+				oggSerializableAggregation sAg = new oggAggregation(new List<oggObject> { box }).ToSerialize();
+				MemoryStream ms = new MemoryStream();
+				new BinaryFormatter().Serialize(ms, sAg);
+				ms.Position = 0;
+				Clipboard.SetDataObject(new DataObject("oggObject", ms));
+
+				typeof(mainForm).GetField("contextPosition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.SetValue(c.Form, c.Panel.PointToScreen(new Point(200, 150)));
+				c.Menu("pastePanelMenuItem");
+				Assert.Equal(2, c.Panel.FigureCount);
+				oggObject pasted = c.Figures[1];
+				Assert.IsType<oggRoundBoxBalloon>(pasted);
+				Assert.Equal("copied", ((oggIHaveText)pasted).Text);
+				Assert.Equal(new Point(200 + 40 - sAg.position.X, 150 + 30 - sAg.position.Y), pasted.Position);
+				Assert.Equal(new List<oggObject> { pasted }, c.Panel.SelectedFigures);
+				c.Form.Dispose();
+			});
+		}
+
+		[Fact]
+		public void TextAndPngDataOnTheClipboardBecomeTextAndImageFigures()
+		{
+			UI.Run(delegate
+			{
+				Canvas c = new Canvas();
+				Clipboard.SetText("pasted words");
+				c.Menu("pasteToolStripMenuItem");
+				oggText text = Assert.IsType<oggText>(c.Figures[0]);
+				Assert.Equal("pasted words", text.Text);
+				Assert.True(text.Width < 200);
+
+				MemoryStream png = new MemoryStream();
+				new Bitmap(30, 20).Save(png, ImageFormat.Png);
+				Clipboard.SetDataObject(new DataObject("PNG", png));
+				c.Menu("PasteToolStripButton");
+				oggImage image = Assert.IsType<oggImage>(c.Figures[1]);
+				Assert.Equal(new Size(30, 20), image.Size);
+				c.Form.Dispose();
+			});
+		}
+
+		[Fact]
+		public void ImportedPicturesAndExportedCanvasesGoThroughTheFileDialogs()
+		{
+			UI.Run(delegate
+			{
+				string picture = Path.Combine(Path.GetTempPath(), "speechegg-import.png");
+				Bitmap bmp = new Bitmap(24, 16);
+				bmp.SetPixel(3, 3, Color.Blue);
+				bmp.Save(picture, ImageFormat.Png);
+				Canvas c = new Canvas();
+				UI.ClosingDialogs(delegate { c.Menu("importImageToolStripMenuItem"); }, UI.FileName(picture));
+				oggImage image = Assert.IsType<oggImage>(c.Figures[0]);
+				Assert.Equal(new Size(24, 16), image.Size);
+				c.Drop("Box", 10, 10);
+
+				Dictionary<string, ImageFormat> formats = new Dictionary<string, ImageFormat> {
+					{ ".png", ImageFormat.Png }, { ".jpg", ImageFormat.Jpeg }, { ".gif", ImageFormat.Gif }, { ".tif", ImageFormat.Tiff }, { ".bmp", ImageFormat.Bmp } };
+				foreach (KeyValuePair<string, ImageFormat> format in formats)
+				{
+					string file = Path.Combine(Path.GetTempPath(), "speechegg-export" + format.Key);
+					File.Delete(file);
+					UI.ClosingDialogs(delegate { c.Menu("exportImageToolStripMenuItem"); }, UI.FileName(file));
+					using (Image exported = Image.FromFile(file))
+					{
+						Assert.Equal(format.Value.Guid, exported.RawFormat.Guid);
+						Assert.Equal(c.Panel.ImageBound.Size, exported.Size);
+					}
+				}
+				c.Form.Dispose();
+			});
+		}
+
+		[Fact]
+		public void TheCaptureFormCutsTheDraggedRegionAndEscapeCutsNothing()
+		{
+			UI.Run(delegate
+			{
+				oggCaptureScreenForm form = new oggCaptureScreenForm();
+				form.CaptureType = oggCaptureType.Region;
+				form.Show();
+				mouse(form, "OnMouseDown", 50, 40);
+				mouse(form, "OnMouseMove", 80, 60);
+				mouse(form, "OnMouseMove", 120, 90);
+				mouse(form, "OnMouseUp", 120, 90);
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+				Assert.Equal(new Size(70, 50), form.Image.Size);
+				form.Dispose();
+
+				oggCaptureScreenForm cancelled = new oggCaptureScreenForm();
+				cancelled.Show();
+				typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(cancelled, new object[] { new KeyEventArgs(Keys.Escape) });
+				Assert.Equal(DialogResult.Cancel, cancelled.DialogResult);
+				Assert.Null(cancelled.Image);
+				cancelled.Dispose();
+			});
+		}
+
+		private static void mouse(Form form, string method, int x, int y)
+		{
+			typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(form, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+		}
+	}
+}
