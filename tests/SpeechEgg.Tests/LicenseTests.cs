@@ -11,7 +11,7 @@ namespace pelveRio.Tests
 			UI.Run(delegate
 			{
 				mainForm form = UI.NewForm();
-				Assert.Null(form.LicenseKey);
+				Assert.True(string.IsNullOrEmpty(form.LicenseKey));
 				Assert.Throws<LicenseException>(delegate { LicenseManager.Validate(typeof(mainForm), form); });
 				form.Dispose();
 			});

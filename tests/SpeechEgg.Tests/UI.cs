@@ -88,18 +88,22 @@ namespace pelveRio.Tests
 		public static List<string> ClosingDialogs(Action action, Action<Form> answer)
 		{
 			List<string> seen = new List<string>();
+			HashSet<Form> answered = new HashSet<Form>();
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timer.Interval = 200;
 			timer.Tick += delegate
 			{
+				// the newest modal form is the one on top; answer it once the tick is over
+				Form top = null;
 				foreach (Form f in Application.OpenForms)
 				{
-					if (f.Modal)
-					{
-						seen.Add(f.Text + ": " + string.Join(" ", collectTexts(f)));
-						answer(f);
-						break;
-					}
+					if (f.Modal) top = f;
+				}
+				if (top != null && !answered.Contains(top))
+				{
+					answered.Add(top);
+					seen.Add(top.Text + ": " + string.Join(" ", collectTexts(top)));
+					top.BeginInvoke((Action)delegate { answered.Remove(top); answer(top); });
 				}
 			};
 			timer.Start();
