@@ -423,7 +423,7 @@ namespace pelveRio
 
 		protected void DrawString(Graphics g)
 		{
-			// textPositionはキャンバス上の位置なので、図形の位置へ移した座標系を戻す
+			// textPositionはキャンバス上の位置。WindowsのTextRendererは平行移動を使わないがMonoは使うので戻す
 			g.ResetTransform();
 			///全体として何番目の文字か
 			int totalpos = 0;
