@@ -34,11 +34,6 @@ namespace pelveRio.Tests
 
 		public static void Run(Action body)
 		{
-			if (Thread.CurrentThread.GetApartmentState() == ApartmentState.STA && Thread.CurrentThread.IsBackground)
-			{
-				body();
-				return;
-			}
 			Exception error = null;
 			using (ManualResetEvent done = new ManualResetEvent(false))
 			{
