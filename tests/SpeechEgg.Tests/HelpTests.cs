@@ -73,7 +73,7 @@ namespace pelveRio.Tests
 		}
 
 		[Fact]
-		public void PrintPageFitsTheCanvasImageIntoTheMargins()
+		public void PrintPageFitsTheCanvasImageIntoTheMarginsOfEitherOrientation()
 		{
 			UI.Run(delegate
 			{
@@ -93,6 +93,22 @@ namespace pelveRio.Tests
 					Assert.InRange(drawn.Left, 50, 53);
 					Assert.InRange(drawn.Right, 446, 450);
 					Assert.True(drawn.Bottom < 300);
+				}
+
+				// landscape: Mono hands the margins of the portrait paper turned, the picture keeps to the landscape margins
+				PageSettings landscape = new PageSettings();
+				landscape.PaperSize = new PaperSize("A4", 827, 1169);
+				landscape.Margins = new Margins(50, 100, 200, 100);
+				landscape.Landscape = true;
+				using (Bitmap page = new Bitmap(1169, 827))
+				using (Graphics g = Graphics.FromImage(page))
+				{
+					g.Clear(Color.White);
+					PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(50, 200, 869, 677), new Rectangle(0, 0, 827, 1169), landscape);
+					typeof(mainForm).GetMethod("PrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c.Form, new object[] { null, e });
+					Rectangle drawn = inked(page);
+					Assert.True(Rectangle.Inflate(new Rectangle(50, 200, 1019, 527), 1, 1).Contains(drawn), drawn.ToString());
+					Assert.InRange(drawn.Right, 1066, 1070);
 				}
 				c.Form.Dispose();
 			});

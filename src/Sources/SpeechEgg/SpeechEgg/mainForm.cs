@@ -1301,8 +1301,10 @@ namespace pelveRio
                 g.FillRectangle(sbrush, 0, 0, bmp.Width, bmp.Height);
 
                 g.DrawImage(psbmp, new Rectangle(0, 0, bmp.Width, bmp.Height), rect, GraphicsUnit.Pixel);
+                g.Dispose();
                 psbmp.Dispose();
             }
+            sbrush.Dispose();
             return bmp;
 
         }
@@ -1862,6 +1864,8 @@ namespace pelveRio
 
         private void PrintPanel()
         {
+            // Monoのプレビューと印刷ダイアログは印刷コントローラを置き換えたまま残すので、標準に戻す
+            if (Type.GetType("Mono.Runtime") != null) printDocument.PrintController = new StandardPrintController();
             if (printDialog.ShowDialog(this) == DialogResult.OK)
             {
                 printDocument.Print();
@@ -1874,6 +1878,7 @@ namespace pelveRio
             ppdlg.StartPosition = FormStartPosition.CenterParent;
             ppdlg.Document = printDocument;
             ppdlg.SetupDialog = pageSetupDialog;
+            if (Type.GetType("Mono.Runtime") != null) printDocument.PrintController = new StandardPrintController();
             if (ppdlg.ShowDialog(this) == DialogResult.OK)
             {
                 PrintPanel();
@@ -1884,24 +1889,34 @@ namespace pelveRio
         private void PrintPage(object sender, PrintPageEventArgs e)
         {
             Image img = getPanelImage();
+            Rectangle margin = e.MarginBounds;
+            // Monoは横向きの余白の範囲を縦向きの用紙から作って縦横を入れ替えるので、用紙から作り直す（プレビューは縦向きの用紙に描く）
+            if (Type.GetType("Mono.Runtime") != null && e.PageSettings.Landscape)
+            {
+                Margins m = e.PageSettings.Margins;
+                PaperSize paper = e.PageSettings.PaperSize;
+                margin = printDocument.PrintController.IsPreview
+                    ? Rectangle.FromLTRB(m.Left, m.Top, paper.Width - m.Right, paper.Height - m.Bottom)
+                    : Rectangle.FromLTRB(m.Left, m.Top, paper.Height - m.Right, paper.Width - m.Bottom);
+            }
             if (img != null)
             {
                 Rectangle rect = new Rectangle();
                 var aspect_y = (float)img.Width / img.Height;
-                var aspect_p = (float)e.MarginBounds.Width / e.MarginBounds.Height;
+                var aspect_p = (float)margin.Width / margin.Height;
                 if (aspect_y > aspect_p)
                 {
-                    rect = new Rectangle(e.MarginBounds.X,
-                        e.MarginBounds.Y,
-                        e.MarginBounds.Width,
-                       (int)Math.Round(e.MarginBounds.Width / aspect_y));
+                    rect = new Rectangle(margin.X,
+                        margin.Y,
+                        margin.Width,
+                       (int)Math.Round(margin.Width / aspect_y));
                 }
                 else
                 {
-                    rect = new Rectangle(e.MarginBounds.X,
-                        e.MarginBounds.Y,
-                        (int)Math.Round(e.MarginBounds.Height * aspect_y),
-                        e.MarginBounds.Height);
+                    rect = new Rectangle(margin.X,
+                        margin.Y,
+                        (int)Math.Round(margin.Height * aspect_y),
+                        margin.Height);
                 }
 
                 e.Graphics.DrawImage(img, rect);
