@@ -31,34 +31,42 @@ namespace pelveRio.Tests
 		}
 
 		[Fact]
-		public void FiguresOnTheClipboardArePastedAtThePointerOrInTheMiddle()
+		public void CopiedFiguresArePastedAtThePointerAndCutOnesComeBackInAnotherTab()
 		{
 			UI.Run(delegate
 			{
 				Canvas c = new Canvas();
 				oggObject box = c.Drop("RoundBoxBalloon", 40, 30);
 				((oggIHaveText)box).Text = "copied";
-				oggSerializableAggregation sAg = new oggAggregation(new List<oggObject> { box }).ToSerialize();
-				MemoryStream ms = new MemoryStream();
-				new BinaryFormatter().Serialize(ms, sAg);
-				ms.Position = 0;
-				Clipboard.SetDataObject(new DataObject("oggObject", ms));
+				oggObject line = c.Drop("Line", 100, 80);
+				Point group = Rectangle.Union(box.ImageBounds, line.ImageBounds).Location;
+				c.Panel.SelectAllFigures();
+				c.Menu("copyToolStripMenuItem");
 
 				typeof(mainForm).GetField("contextPosition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 					.SetValue(c.Form, c.Panel.PointToScreen(new Point(200, 150)));
 				c.Menu("pastePanelMenuItem");
-				Assert.Equal(2, c.Panel.FigureCount);
-				oggObject pasted = c.Figures[1];
+				Assert.Equal(4, c.Panel.FigureCount);
+				oggObject pasted = c.Figures[2];
 				Assert.IsType<oggRoundBoxBalloon>(pasted);
 				Assert.Equal("copied", ((oggIHaveText)pasted).Text);
-				Assert.Equal(new Point(200 + 40 - sAg.position.X, 150 + 30 - sAg.position.Y), pasted.Position);
-				Assert.Equal(new List<oggObject> { pasted }, c.Panel.SelectedFigures);
+				Assert.Equal(new Point(200 + 40 - group.X, 150 + 30 - group.Y), pasted.Position);
+				Assert.IsType<oggLine>(c.Figures[3]);
+				Assert.Equal(new List<oggObject> { pasted, c.Figures[3] }, c.Panel.SelectedFigures);
+
+				c.Menu("cutToolStripMenuItem");
+				Assert.Equal(new List<oggObject> { box, line }, c.Figures);
+				c.Menu("newToolStripMenuItem");
+				c.Menu("PasteToolStripButton");
+				oggChildPanel other = c.Field<oggChildPanel>("activeChild");
+				Assert.Equal(2, other.FigureCount);
+				Assert.Equal("copied", ((oggIHaveText)other.SelectedFigures[0]).Text);
 				c.Form.Dispose();
 			});
 		}
 
 		[Fact]
-		public void TextAndPngDataOnTheClipboardBecomeTextAndImageFigures()
+		public void PastedTextAndSnapshotsBecomeTextAndImageFigures()
 		{
 			UI.Run(delegate
 			{
@@ -69,12 +77,10 @@ namespace pelveRio.Tests
 				Assert.Equal("pasted words", text.Text);
 				Assert.True(text.Width < 200);
 
-				MemoryStream png = new MemoryStream();
-				new Bitmap(30, 20).Save(png, ImageFormat.Png);
-				Clipboard.SetDataObject(new DataObject("PNG", png));
+				c.Menu("snapShotToolStripMenuItem");
 				c.Menu("PasteToolStripButton");
 				oggImage image = Assert.IsType<oggImage>(c.Figures[1]);
-				Assert.Equal(new Size(30, 20), image.Size);
+				Assert.Equal(text.ImageBounds.Size, image.Size);
 				c.Form.Dispose();
 			});
 		}
@@ -112,7 +118,7 @@ namespace pelveRio.Tests
 		}
 
 		[Fact]
-		public void TheCaptureFormCutsTheDraggedRegionAndEscapeCutsNothing()
+		public void TheCaptureFormCutsTheDraggedRegionAndEscapeOrAMissingWindowCutsNothing()
 		{
 			UI.Run(delegate
 			{
@@ -134,6 +140,15 @@ namespace pelveRio.Tests
 				Assert.Equal(DialogResult.Cancel, cancelled.DialogResult);
 				Assert.Null(cancelled.Image);
 				cancelled.Dispose();
+
+				// a window is found with user32, which Mono lacks: the form closes all the same
+				oggCaptureScreenForm window = new oggCaptureScreenForm();
+				window.CaptureType = oggCaptureType.Window;
+				window.Show();
+				Assert.ThrowsAny<System.Exception>(delegate { mouse(window, "OnMouseUp", 50, 40); });
+				Assert.Equal(DialogResult.Cancel, window.DialogResult);
+				Assert.Null(window.Image);
+				window.Dispose();
 			});
 		}
 

@@ -28,6 +28,15 @@ namespace pelveRio.Tests
 				Assert.Equal(2, box.SelectionLength);
 				Assert.Equal(1, c.Panel.FigureCount);
 
+				// the editor's menu offers Paste only when there is text to paste
+				System.Reflection.MethodInfo opened = typeof(mainForm).GetMethod("richTextContextMenuStrip_Opened", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+				Clipboard.Clear();
+				opened.Invoke(c.Form, new object[] { null, System.EventArgs.Empty });
+				Assert.False(c.Field<ToolStripMenuItem>("pasteRTToolStripMenuItem").Enabled);
+				Clipboard.SetText("pasted");
+				opened.Invoke(c.Form, new object[] { null, System.EventArgs.Empty });
+				Assert.True(c.Field<ToolStripMenuItem>("pasteRTToolStripMenuItem").Enabled);
+
 				c.Click(400, 300);
 				Assert.False(box.Visible);
 				Assert.Equal("Hi", ((oggIHaveText)balloon).Text);

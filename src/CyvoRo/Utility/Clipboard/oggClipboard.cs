@@ -72,6 +72,15 @@ namespace pelveRio
 		/// <param name="form">追加部分として使うフォーム</param>
 		public static void SetMetafile(Form form, oggAggregation obj, string formatName)
 		{
+			// Monoにはメタファイルとuser32のクリップボードが無いので、貼り付けが読む図形のデータだけを渡す
+			if (Type.GetType("Mono.Runtime") != null)
+			{
+				MemoryStream data = new MemoryStream();
+				new BinaryFormatter().Serialize(data, obj.ToSerialize());
+				data.Position = 0;
+				Clipboard.SetDataObject(new DataObject(formatName, data));
+				return;
+			}
 			using (Graphics gr = form.CreateGraphics())
 			{
 				IntPtr hDC = gr.GetHdc();

@@ -103,9 +103,17 @@ namespace pelveRio
 				// 自分の下にあるウィンドウを探す
 				Point pos = PointToScreen(e.Location);
 				Visible = false;
-				Rectangle window = oggCapture.getWindowRect(oggCapture.getHandleFromPoint(pos));
-				window.Offset(-Left, -Top);
-				cut(window);
+				try
+				{
+					Rectangle window = oggCapture.getWindowRect(oggCapture.getHandleFromPoint(pos));
+					window.Offset(-Left, -Top);
+					cut(window);
+				}
+				finally
+				{
+					// user32が無い（Mono）ときも、ダイアログを閉じてからメッセージを出す
+					if (DialogResult != DialogResult.OK) DialogResult = DialogResult.Cancel;
+				}
 			}
 		}
 

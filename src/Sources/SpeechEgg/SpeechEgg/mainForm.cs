@@ -1245,7 +1245,14 @@ namespace pelveRio
             Image img = getPanelImage();
             if (img != null)
             {
-                Clipboard.SetImage(img);
+                // MonoのクリップボードはBitmapを渡せないので、貼り付けが読むPNGのデータで渡す
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    MemoryStream png = new MemoryStream();
+                    img.Save(png, ImageFormat.Png);
+                    Clipboard.SetDataObject(new DataObject("PNG", png));
+                }
+                else Clipboard.SetImage(img);
                 img.Dispose();
             }
         }
@@ -1832,7 +1839,9 @@ namespace pelveRio
                     cutRTToolStripMenuItem.Enabled = (rt.SelectionLength > 0);
                     copyRTToolStripMenuItem.Enabled = (rt.SelectionLength > 0);
                     deleteRTToolStripMenuItem.Enabled = (rt.SelectionLength > 0);
-                    pasteRTToolStripMenuItem.Enabled = Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                    // Monoは空のクリップボードでnullを返し、他のプログラムが文字を置いた後は例外になるので、文字があるかを聞く
+                    if (Type.GetType("Mono.Runtime") != null) pasteRTToolStripMenuItem.Enabled = Clipboard.ContainsText();
+                    else pasteRTToolStripMenuItem.Enabled = Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
                 }
             }
         }
