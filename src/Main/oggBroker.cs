@@ -13,7 +13,8 @@ namespace pelveRio
 
 		public static void ShowErrorMessage(string caption, Exception ex)
 		{
-			MessageBox.Show(ex.Message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			// 見出しの{0}には例外のメッセージ（ファイル名など）が入る
+			MessageBox.Show(ex.Message, caption.Replace("{0}", ex.Message), MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		#region ステータスバーの進捗表示

@@ -172,7 +172,8 @@ namespace pelveRio
 			}
 			else if (movingFigures.Count > 0)
 			{
-				if (!moved)
+				// 固定した図形だけなら動かないので、変更にしない
+				if (!moved && movingFigures.Exists(delegate(oggObject f) { return !f.Fix; }))
 				{
 					setUndoPoint();
 					moved = true;

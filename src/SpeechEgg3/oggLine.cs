@@ -316,7 +316,7 @@ namespace pelveRio
         {
             g.SmoothingMode = SmoothingMode.AntiAlias;
 
-            if (shadow)
+            if (shadow && BorderWidth > 0)
             {
                 if (BorderColor.A == 255)
                 {
@@ -328,7 +328,7 @@ namespace pelveRio
 
             g.ResetTransform();
 
-            g.DrawPath(linePen, path.GraphicsPath);
+            if (BorderWidth > 0) g.DrawPath(linePen, path.GraphicsPath);
 
             if (selecting)
             {
@@ -346,7 +346,7 @@ namespace pelveRio
             Point p1 = new Point(startCtrl.Position.X - rect.X, startCtrl.Position.Y - rect.Y);
             Point p2 = new Point(endCtrl.Position.X - rect.X, endCtrl.Position.Y - rect.Y);
 
-            g.DrawLine(linePen, p1, p2);
+            if (BorderWidth > 0) g.DrawLine(linePen, p1, p2);
         }
         
         private void writePath()

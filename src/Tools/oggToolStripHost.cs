@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -142,6 +143,8 @@ namespace pelveRio
 		{
 			base.OnPaint(e);
 			Rectangle r = ButtonBounds;
+			// MonoのButtonBoundsはツールバーの座標なので、ボタンの座標に直す
+			if (Type.GetType("Mono.Runtime") != null) r.Offset(-Bounds.X, -Bounds.Y);
 			using (SolidBrush brush = new SolidBrush(color))
 			{
 				e.Graphics.FillRectangle(brush, r.X + 3, r.Bottom - 6, r.Width - 6, 4);

@@ -289,7 +289,7 @@ namespace pelveRio
 		private static string GetSettingPath()
 		{
 			string setting = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
-											Application.ProductName + "\\" + Application.ProductName + ".config");
+											Path.Combine(Application.ProductName, Application.ProductName + ".config"));
 			return setting;
 		}
 		#endregion

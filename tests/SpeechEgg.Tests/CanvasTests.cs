@@ -92,7 +92,7 @@ namespace pelveRio.Tests
 		}
 
 		[Fact]
-		public void DeleteRemovesTheSelectionAndLockStopsMoves()
+		public void DeleteRemovesTheSelectionAndLockStopsMovesAndChanges()
 		{
 			UI.Run(delegate
 			{
@@ -105,8 +105,10 @@ namespace pelveRio.Tests
 				c.Click(50, 50);
 				c.Menu("fixToolStripMenuItem");
 				Assert.True(a.Fix);
+				c.Tab.NeedSave = false;   // as saved: dragging a locked figure is no change
 				c.Drag(50, 50, 90, 90);
 				Assert.Equal(new Point(10, 10), a.Position);
+				Assert.False(c.Tab.NeedSave);
 				c.Menu("fixToolStripMenuItem");
 				c.Drag(50, 50, 90, 90);
 				Assert.Equal(new Point(50, 50), a.Position);

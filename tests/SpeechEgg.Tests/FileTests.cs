@@ -57,6 +57,29 @@ namespace pelveRio.Tests
 		}
 
 		[Fact]
+		public void SaveAsWritesIntoTheChosenFolderAndANewTabIsProposedThere()
+		{
+			UI.Run(delegate
+			{
+				string folder = temp("folder");
+				Directory.CreateDirectory(folder);
+				File.Delete(Path.Combine(folder, "first.spg"));
+				File.Delete(Path.Combine(folder, "New.spg"));
+				Canvas c = new Canvas();
+				c.Drop("Box", 10, 10);
+				UI.ClosingDialogs(delegate { c.Menu("saveAsToolStripMenuItem"); }, UI.FileName(Path.Combine(folder, "first.spg")));
+				Assert.True(File.Exists(Path.Combine(folder, "first.spg")));
+
+				c.Menu("newToolStripMenuItem");
+				oggChildPanel second = c.Field<oggChildPanel>("activeChild");
+				second.AddFigure(new oggObject[] { oggObject.getObjectFromType(oggFigureType.Ellipse, second, new Point(), 0, 0) });
+				UI.ClosingDialogs(delegate { c.Menu("saveToolStripMenuItem"); }, "Save");   // the proposed name as it is
+				Assert.True(File.Exists(Path.Combine(folder, "New.spg")));
+				c.Form.Dispose();
+			});
+		}
+
+		[Fact]
 		public void ADamagedFileShowsTheXmlErrorAndLeavesAnEmptyTab()
 		{
 			UI.Run(delegate

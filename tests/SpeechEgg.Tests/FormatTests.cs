@@ -45,6 +45,51 @@ namespace pelveRio.Tests
 		}
 
 		[Fact]
+		public void TheFontDialogStartsWithTheTextsFontAndColourAfterAnAlignment()
+		{
+			UI.Run(delegate
+			{
+				Canvas c = new Canvas();
+				oggIHaveText balloon = (oggIHaveText)c.Drop("RoundBoxBalloon", 20, 20);
+				c.Panel.changeTextColor(Color.Red);
+				c.Menu("boldToolStripButton");
+				c.Menu("italicToolStripButton");
+				c.Menu("hCenterToolStripButton");
+				c.Click(350, 280);
+				c.Click(60, 50);
+				Assert.Equal("20", c.Field<ToolStripComboBox>("fontSizeToolStrip").Text);
+				Assert.True(c.Field<ToolStripButton>("italicToolStripButton").Checked);
+
+				List<string> shown = UI.ClosingDialogs(delegate { c.Menu("fontToolStripMenuItem"); }, "OK");
+				Assert.Single(shown);
+				Assert.Equal(Color.Red.ToArgb(), balloon.TextColor.ToArgb());
+				Assert.Equal(FontStyle.Bold | FontStyle.Italic, balloon.Font.Style);
+				c.Form.Dispose();
+			});
+		}
+
+		[Fact]
+		public void ALineWithNoWidthDrawsNothing()
+		{
+			UI.Run(delegate
+			{
+				Canvas c = new Canvas();
+				c.Drop("Line", 50, 50);
+				c.Panel.changeEndCapType(oggLineCapType.TriangleAllow);
+				c.Menu("noLineToolStripMenuItem");
+				c.Click(350, 280);
+				using (Bitmap bmp = new Bitmap(c.Panel.Width, c.Panel.Height))
+				{
+					c.Panel.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+					for (int y = 0; y < bmp.Height; y++)
+						for (int x = 0; x < bmp.Width; x++)
+							Assert.Equal(c.Panel.BackColor.ToArgb(), bmp.GetPixel(x, y).ToArgb());
+				}
+				c.Form.Dispose();
+			});
+		}
+
+		[Fact]
 		public void TextCommandsChangeTheSelectedFiguresThatHaveText()
 		{
 			UI.Run(delegate

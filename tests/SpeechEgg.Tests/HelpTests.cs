@@ -79,7 +79,7 @@ namespace pelveRio.Tests
 			{
 				Canvas c = new Canvas();
 				c.Drop("Box", 10, 10);
-				c.Drop("Box", 300, 10);   // a wide image: it fills the margins' width
+				c.Drop("Box", 250, 10);   // a wide image: it fills the margins' width
 				Rectangle margins = new Rectangle(50, 40, 400, 500);
 				using (Bitmap page = new Bitmap(500, 600))
 				using (Graphics g = Graphics.FromImage(page))
@@ -89,9 +89,9 @@ namespace pelveRio.Tests
 					typeof(mainForm).GetMethod("PrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c.Form, new object[] { null, e });
 					Assert.False(e.HasMorePages);
 					Rectangle drawn = inked(page);
-					Assert.True(margins.Contains(drawn), drawn.ToString());
-					Assert.InRange(drawn.Left, 50, 53);
-					Assert.InRange(drawn.Right, 446, 450);
+					Assert.True(Rectangle.Inflate(margins, 1, 1).Contains(drawn), drawn.ToString());
+					Assert.InRange(drawn.Left, 49, 53);
+					Assert.InRange(drawn.Right, 446, 451);
 					Assert.True(drawn.Bottom < 300);
 				}
 

@@ -20,6 +20,7 @@ namespace pelveRio.Tests
 
 				oggChildPanel canvas = (oggChildPanel)Find<Panel>(form, "mainPanel").Controls[0];
 				Assert.Equal(0, canvas.FigureCount);
+				Assert.Equal(Find<Panel>(form, "mainPanel").Width - 1, canvas.Width);   // the visible area
 				Assert.Equal("New", Find<ToolStrip>(form, "fileTabToolStrip").Items[3].Text);
 				Assert.Equal(12, Find<ListView>(form, "figureListView").Items.Count);
 				Assert.Equal("RoundBoxBalloon", Find<ListView>(form, "figureListView").Items[0].Text);

@@ -880,14 +880,42 @@ namespace pelveRio
 
 		public Font Font
 		{
-			get { return rtbox.SelectionFont; }
+			get { return readSelection<Font>(delegate { return rtbox.SelectionFont; }, isFontEqual, null); }
+		}
+
+		/// <summary>
+		/// 選択範囲の書式。Monoは書式を変えた後に残る長さ0の区切りで範囲の書式をnullや空にするので、一文字ずつ読んで同じならその書式にする
+		/// </summary>
+		private T readSelection<T>(Func<T> read, Func<T, T, bool> equal, T mixed)
+		{
+			T value = read();
+			if (!Equals(value, mixed) || Type.GetType("Mono.Runtime") == null || rtbox.SelectionLength == 0) return value;
+			int start = rtbox.SelectionStart, length = rtbox.SelectionLength;
+			bool restrict = restrictSelectUpdate;
+			restrictSelectUpdate = true;
+			try
+			{
+				rtbox.Select(start, 1);
+				value = read();
+				for (int i = start + 1; i < start + length && !Equals(value, mixed); i++)
+				{
+					rtbox.Select(i, 1);
+					if (!equal(value, read())) value = mixed;
+				}
+			}
+			finally
+			{
+				rtbox.Select(start, length);
+				restrictSelectUpdate = restrict;
+			}
+			return value;
 		}
 
 		public Color TextColor
 		{
 			get
 			{
-				return rtbox.SelectionColor;
+				return readSelection<Color>(delegate { return rtbox.SelectionColor; }, isColorEqual, Color.Empty);
 			}
 			set
 			{

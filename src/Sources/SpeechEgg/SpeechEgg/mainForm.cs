@@ -79,7 +79,8 @@ namespace pelveRio
             }
 
 
-            fontSizeToolStrip.DropDownWidth = 20;
+            // Monoは狭い一覧を箱の幅まで広げないので、箱の幅にする
+            fontSizeToolStrip.DropDownWidth = Type.GetType("Mono.Runtime") != null ? fontSizeToolStrip.Width : 20;
             fontSizeToolStrip.Invalidate();
 
             //イベントの割当
@@ -1359,7 +1360,7 @@ namespace pelveRio
             {
                 if (String.IsNullOrEmpty(this.filepath))
                 {
-                    return SaveAs(ftab, Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + ftab.Name);
+                    return SaveAs(ftab, Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ftab.Name));
                 }
                 else
                 {
@@ -1380,7 +1381,7 @@ namespace pelveRio
             {
                 if (String.IsNullOrEmpty(this.filepath))
                 {
-                    this.SaveAs(ftab, Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + ftab.Name);
+                    this.SaveAs(ftab, Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ftab.Name));
                 }
                 else
                 {
@@ -1405,7 +1406,7 @@ namespace pelveRio
             if (ret == DialogResult.OK)
             {
                 ftab.Panel.Save(sfdialog.FileName);
-                filepath = Path.GetDirectoryName(sfdialog.FileName) + "\\";
+                filepath = Path.GetDirectoryName(sfdialog.FileName) + Path.DirectorySeparatorChar;
             }
             sfdialog.Dispose();
 
@@ -1434,7 +1435,7 @@ namespace pelveRio
         {
             AddNewFile(Path.GetFileNameWithoutExtension(fname));
             activeChild.Load(fname);
-            this.filepath = Path.GetDirectoryName(fname) + "\\";
+            this.filepath = Path.GetDirectoryName(fname) + Path.DirectorySeparatorChar;
         }
 
         private void undoToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1469,6 +1470,10 @@ namespace pelveRio
             if (ulineToolStripButton.Checked) fs |= FontStyle.Underline;
 
             dlg.Font = new Font(fontFamilyToolStrip.Text, float.Parse(fontSizeToolStrip.Text), fs);
+            foreach (oggObject fig in activeChild.SelectedFigures)
+            {
+                if (fig is oggIHaveText) dlg.Color = ((oggIHaveText)fig).TextColor;
+            }
             if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 activeChild.changeTextColor(dlg.Color);
@@ -1560,11 +1565,11 @@ namespace pelveRio
                                 sfdlg.Filter = "SpeechEgg file (*.spg)|*.spg";
                                 if (String.IsNullOrEmpty(this.filepath))
                                 {
-                                    sfdlg.FileName = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + ftManager[i].Name;
+                                    sfdlg.FileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ftManager[i].Name);
                                 }
                                 else
                                 {
-                                    sfdlg.FileName = filepath + "\\" + ftManager[i].Name;
+                                    sfdlg.FileName = Path.Combine(filepath, ftManager[i].Name);
                                 }
 
                                 if (sfdlg.ShowDialog(this) == DialogResult.Cancel)
@@ -1643,6 +1648,8 @@ namespace pelveRio
                        + "*.GIF;*.EMF;*.WMF;"
                        + "*.TIF;*.TIFF;"
                        + "*.PNG;*.ICO";
+            // Monoのダイアログは大文字と小文字を区別するので、小文字の拡張子も並べる
+            if (Type.GetType("Mono.Runtime") != null) dlg.Filter += ";" + dlg.Filter.Substring(dlg.Filter.IndexOf('|') + 1).ToLower();
 
             if (!String.IsNullOrEmpty(filepath))
             {
@@ -1662,7 +1669,7 @@ namespace pelveRio
                     return;
                 }
                 createImageFigure(img);
-                filepath = Path.GetDirectoryName(dlg.FileName) + "\\";
+                filepath = Path.GetDirectoryName(dlg.FileName) + Path.DirectorySeparatorChar;
             }
             dlg.Dispose();
 
@@ -1704,7 +1711,7 @@ namespace pelveRio
                 }
 
                 img.Save(dlg.FileName, imgFormat);
-                filepath = Path.GetDirectoryName(dlg.FileName) + "\\";
+                filepath = Path.GetDirectoryName(dlg.FileName) + Path.DirectorySeparatorChar;
             }
             dlg.Dispose();
         }
@@ -2033,7 +2040,7 @@ namespace pelveRio
         private void speechEggHelpToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Assembly asm = Assembly.GetEntryAssembly();
-            String helpFile = Path.GetDirectoryName(asm.Location) + "\\SpeechEggHelp.chm";
+            String helpFile = Path.Combine(Path.GetDirectoryName(asm.Location), "SpeechEggHelp.chm");
 
             if (!File.Exists(helpFile))
             {
@@ -2076,6 +2083,8 @@ namespace pelveRio
 
         private void mainForm_Shown(object sender, EventArgs e)
         {
+            // 最初のキャンバスはウィンドウの大きさが決まる前に作られるので、表示領域に合わせる
+            activeChild.computePanelSize();
             showTrialDialog();
 
         }
