@@ -25,6 +25,9 @@ namespace pelveRio
         [DllImport("user32.dll", EntryPoint="CloseClipboard")]
         private static extern int CloseClipboard();
         
+        [DllImport("gdi32.dll", EntryPoint="CopyEnhMetaFile")]
+        private static extern IntPtr CopyEnhMetaFile(IntPtr hemfSrc, IntPtr hNULL);
+        
         public static Metafile GetEnhMetafileOnClipboard(IntPtr hWnd)
         {
             Metafile metafile = null;
@@ -35,7 +38,8 @@ namespace pelveRio
                     if (oggMetafile.IsClipboardFormatAvailable(14) != 0)
                     {
                         IntPtr hemf = oggMetafile.GetClipboardData(14);
-                        metafile = new Metafile(hemf, true);
+                        // クリップボードのハンドルは閉じると使えないので、複製を持つ
+                        metafile = new Metafile(oggMetafile.CopyEnhMetaFile(hemf, IntPtr.Zero), true);
                     }
                 }
                 finally

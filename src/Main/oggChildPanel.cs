@@ -50,6 +50,7 @@ namespace pelveRio
 					fig.Dispose();
 				}
 				figures.Clear();
+				rangePen.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -100,9 +101,18 @@ namespace pelveRio
 		protected override void OnDragDrop(DragEventArgs drgevent)
 		{
 			base.OnDragDrop(drgevent);
-			oggFigureType type = (oggFigureType)Enum.Parse(typeof(oggFigureType), (string)drgevent.Data.GetData(DataFormats.Text));
+			// ほかのアプリから落とされた文章など、図形の名前でないものは図形にしない
+			string name = (string)drgevent.Data.GetData(DataFormats.Text);
+			if (!Enum.IsDefined(typeof(oggFigureType), name))
+			{
+				return;
+			}
+			oggFigureType type = (oggFigureType)Enum.Parse(typeof(oggFigureType), name);
 			oggObject fig = oggObject.getObjectFromType(type, this, PointToClient(new Point(drgevent.X, drgevent.Y)), 0, 0);
-			AddFigure(new oggObject[] { fig });
+			if (fig != null)
+			{
+				AddFigure(new oggObject[] { fig });
+			}
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)

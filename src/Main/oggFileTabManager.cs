@@ -159,6 +159,12 @@ namespace pelveRio
 				setActivePanel(fileTabs[0]);
 				OnFileTabChange();
 			}
+			//最後のタブを消したときは、アクティブなタブが無くなる
+			else if (ActiveTab == ftab)
+			{
+				activeTab = null;
+				activePanel = null;
+			}
 		}
 
 		/// <summary>

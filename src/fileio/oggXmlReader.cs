@@ -54,6 +54,12 @@ namespace pelveRio
 				oggBroker.ShowErrorMessage(oggResourceManager.GetString("XmlErrorCaption") + " " + Path.GetFileName(fileName), ex);
 				return false;
 			}
+			catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+			{
+				//ファイルが無い、読めない
+				oggBroker.ShowErrorMessage(oggResourceManager.GetString("FileErrorCaption") + " " + Path.GetFileName(fileName), ex);
+				return false;
+			}
 
 			XmlReaderSettings settings = new XmlReaderSettings();
 			settings.IgnoreWhitespace = true;

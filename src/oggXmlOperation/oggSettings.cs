@@ -66,9 +66,10 @@ namespace pelveRio
 			{
 				infos[c] = new List<string>();
 			}
-			infos[(int)this.CommonToolStripOrient].Add(this.CommonToolStripRow.ToString() + this.CommonToolStripLocation.X.ToString() + "_Common");
-			infos[(int)this.FigureToolStripOrient].Add(this.FigureToolStripRow.ToString() + this.FigureToolStripLocation.X.ToString() + "_Figure");
-			infos[(int)this.TextToolStripOrient].Add(this.TextToolStripRow.ToString() + this.TextToolStripLocation.X.ToString() + "_Text__");
+			//行と位置を同じ桁数にして、数の順に並べる
+			infos[(int)this.CommonToolStripOrient].Add(this.CommonToolStripRow.ToString("D5") + this.CommonToolStripLocation.X.ToString("D5") + "_Common");
+			infos[(int)this.FigureToolStripOrient].Add(this.FigureToolStripRow.ToString("D5") + this.FigureToolStripLocation.X.ToString("D5") + "_Figure");
+			infos[(int)this.TextToolStripOrient].Add(this.TextToolStripRow.ToString("D5") + this.TextToolStripLocation.X.ToString("D5") + "_Text__");
 			for (int c = 0; c < 4; c++)
 			{
 				infos[c].Sort();

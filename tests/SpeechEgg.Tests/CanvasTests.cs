@@ -20,6 +20,8 @@ namespace pelveRio.Tests
 					Assert.Equal(new List<oggObject> { fig }, c.Panel.SelectedFigures);
 					Assert.Equal(new Point(30, 40), fig.Position);
 				}
+				c.Drop("words from another program", 30, 40);
+				c.Drop("None", 30, 40);
 				Assert.Equal(12, c.Panel.FigureCount);
 				Assert.True(c.Tab.NeedSave);
 				Assert.Equal("New*", c.Tab.Button.Text);

@@ -94,6 +94,15 @@ namespace pelveRio.Tests
 				bmp.SetPixel(3, 3, Color.Blue);
 				bmp.Save(picture, ImageFormat.Png);
 				Canvas c = new Canvas();
+				c.Drop("Box", 10, 10);
+				c.Drag(50, 50, -300, 50);   // off the canvas: there is no image to export
+				string none = Path.Combine(Path.GetTempPath(), "speechegg-export-none.png");
+				File.Delete(none);
+				Assert.Empty(UI.ClosingDialogs(delegate { c.Menu("exportImageToolStripMenuItem"); }, UI.FileName(none)));
+				Assert.False(File.Exists(none));
+				c.Panel.SelectAllFigures();
+				c.Menu("deleteToolStripMenuItem");
+
 				UI.ClosingDialogs(delegate { c.Menu("importImageToolStripMenuItem"); }, UI.FileName(picture));
 				oggImage image = Assert.IsType<oggImage>(c.Figures[0]);
 				Assert.Equal(new Size(24, 16), image.Size);

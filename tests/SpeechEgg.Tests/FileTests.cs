@@ -92,6 +92,9 @@ namespace pelveRio.Tests
 				Assert.Contains(shown, s => s.StartsWith(oggResourceManager.GetString("XmlErrorCaption") + " speechegg-test-damaged.spg"));
 				Assert.Equal(0, c.Panel.FigureCount);
 				Assert.Equal("", c.Panel.FileName);
+				File.Delete(temp("missing.spg"));
+				shown = UI.ClosingDialogs(delegate { Assert.False(c.Panel.Load(temp("missing.spg"))); });
+				Assert.Contains(shown, s => s.StartsWith(oggResourceManager.GetString("FileErrorCaption") + " speechegg-test-missing.spg"));
 				c.Drop("Box", 10, 10);
 				Assert.Equal(1, c.Panel.FigureCount);
 				c.Form.Dispose();
@@ -126,6 +129,10 @@ namespace pelveRio.Tests
 				Assert.Equal(new Point(40, 50), c.Figures[0].Position);
 				c.Drop("Ellipse", 100, 100);   // a new change ends the redo
 				Assert.False(redo.Enabled);
+				c.Menu("undoToolStripMenuItem");
+				oggUndo steps = (oggUndo)typeof(oggChildPanel).GetField("undo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c.Panel);
+				steps.setUndoPoint(c.Panel);   // so does an undo point taken from the canvas
+				Assert.Equal(0, steps.RedoCount);
 				c.Form.Dispose();
 			});
 		}

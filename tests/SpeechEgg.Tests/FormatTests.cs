@@ -179,6 +179,16 @@ namespace pelveRio.Tests
 				Assert.True(c.Field<ToolStripButton>("boldToolStripButton").Checked);
 				Assert.Equal(1, c.Panel.FigureCount);
 				Assert.Equal(14, text.FontSize);
+
+				// the owner-drawn font list draws its edit portion in the shared default font, which stays usable
+				ComboBox families = c.Field<ToolStripComboBox>("fontFamilyToolStrip").ComboBox;
+				using (Bitmap bmp = new Bitmap(100, 20))
+				using (Graphics g = Graphics.FromImage(bmp))
+				{
+					typeof(mainForm).GetMethod("cmb_DrawItem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c.Form,
+						new object[] { families, new DrawItemEventArgs(g, families.Font, new Rectangle(0, 0, 100, 20), -1, DrawItemState.ComboBoxEdit) });
+					Assert.True(g.MeasureString("Aa", Control.DefaultFont).Width > 0);
+				}
 				c.Form.Dispose();
 			});
 		}

@@ -12,6 +12,7 @@ namespace pelveRio
 		{
 			oggSerializablePanel temp = panel.Serialize();
 
+			redo.Clear();
 			undo.Push(temp);
 		}
 

@@ -55,8 +55,8 @@ namespace pelveRio
 					{
 						//クリップボードからデータを取得する
 						IntPtr hEmf = GetClipboardData(CF_ENHMETAFILE);
-						//取得したデータをメタファイルに変換する
-						ret = new Metafile(hEmf, true);
+						//データはクリップボードのものなので、複製をメタファイルに変換する
+						ret = new Metafile(CopyEnhMetaFile(hEmf, IntPtr.Zero), true);
 					}
 				}
 				finally

@@ -73,6 +73,7 @@ namespace pelveRio
 			Bitmap Capture = new Bitmap(a.right - a.left, a.bottom - a.top);
 			Graphics gfxBmp = Graphics.FromImage(Capture);
 			gfxBmp.CopyFromScreen(a.left, a.top, 0, 0, Capture.Size);
+			gfxBmp.Dispose();
 			return Capture;
 		}
 		#endregion

@@ -42,6 +42,7 @@ namespace pelveRio
 			if (disposing)
 			{
 				screen.Dispose();
+				regionPen.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -94,9 +95,10 @@ namespace pelveRio
 			{
 				if (dragging && region.Width > 0 && region.Height > 0)
 				{
-					dragging = false;
 					cut(region);
 				}
+				// 動かさずに離したときも範囲選択を終える
+				dragging = false;
 			}
 			else if (e.Button == MouseButtons.Left)
 			{

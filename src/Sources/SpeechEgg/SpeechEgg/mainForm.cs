@@ -626,7 +626,7 @@ namespace pelveRio
 
             if ((e.State & DrawItemState.ComboBoxEdit) == DrawItemState.ComboBoxEdit)
             {
-                f = DefaultFont;
+                f = (Font)DefaultFont.Clone();
             }
             else
             {
@@ -1142,7 +1142,8 @@ namespace pelveRio
                     activeChild.AddFigure(figs);
                 }
             }
-            else if (Clipboard.ContainsText(TextDataFormat.Text))
+            // リッチテキストは書式ごと貼る。プレーンテキストも一緒にあるので先に調べる
+            else if (Clipboard.ContainsText(TextDataFormat.Text) && !Clipboard.ContainsText(TextDataFormat.Rtf))
             {
                 oggText txt = new oggText(activeChild, pt, 10, 10);
                 IDataObject ido = Clipboard.GetDataObject();
@@ -1310,8 +1311,8 @@ namespace pelveRio
 
                 g.DrawImage(psbmp, new Rectangle(0, 0, bmp.Width, bmp.Height), rect, GraphicsUnit.Pixel);
                 g.Dispose();
-                psbmp.Dispose();
             }
+            psbmp.Dispose();
             sbrush.Dispose();
             return bmp;
 
@@ -1666,6 +1667,7 @@ namespace pelveRio
                 catch (ArgumentException ex)
                 {
                     oggBroker.ShowErrorMessage(oggResourceManager.GetString("FileErrorCaption") + " " + Path.GetFileName(dlg.FileName), ex);
+                    dlg.Dispose();
                     return;
                 }
                 createImageFigure(img);
@@ -1688,7 +1690,8 @@ namespace pelveRio
 
             Image img = getPanelImage();
 
-            if (dlg.ShowDialog(this) == DialogResult.OK)
+            // 図形がキャンバスの外にあると画像が無いので、書き出さない
+            if (img != null && dlg.ShowDialog(this) == DialogResult.OK)
             {
                 ImageFormat imgFormat = System.Drawing.Imaging.ImageFormat.Png;
                 switch (Path.GetExtension(dlg.FileName))
@@ -1713,6 +1716,7 @@ namespace pelveRio
                 img.Save(dlg.FileName, imgFormat);
                 filepath = Path.GetDirectoryName(dlg.FileName) + Path.DirectorySeparatorChar;
             }
+            if (img != null) img.Dispose();
             dlg.Dispose();
         }
 
