@@ -52,6 +52,7 @@ namespace pelveRio
 			CustomLineCap cap;
 			GraphicsPath basePath = new GraphicsPath();
 			GraphicsPath fillPath = new GraphicsPath();
+			GraphicsPath[] made = { basePath, fillPath };
 
 			basePath.Reset();
 			basePath.StartFigure();
@@ -68,6 +69,9 @@ namespace pelveRio
 			else if(basePath.PointCount > 0 && fillPath.PointCount == 0)
 				fillPath = null;
 			cap = new CustomLineCap(fillPath, basePath, LineCap.Flat, 0.0f);
+			// CustomLineCapはパスを写して持つので、作ったパスは捨てる
+			foreach(GraphicsPath p in made)
+				p.Dispose();
 			return cap;
 		}
 

@@ -23,7 +23,7 @@ namespace pelveRio
         public Image Image
         {
             get { return image; }
-            set { image = value; } 
+            set { image = value; imageBase64 = null; } 
         }
         public Size OriginalSize
         {
@@ -58,7 +58,7 @@ namespace pelveRio
                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
                 image.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
                 
-                if (imageBase64 == null) imageBase64 = new oggImageBase64String(Convert.ToBase64String(ms.GetBuffer()));
+                if (imageBase64 == null) imageBase64 = new oggImageBase64String(Convert.ToBase64String(ms.ToArray()));
                 
                 sEgg.imageBase64 = imageBase64;
 
@@ -72,10 +72,13 @@ namespace pelveRio
             if (obj is oggSerializableImageFigure)
             {
                 oggSerializableImageFigure sEgg = (oggSerializableImageFigure)obj;
+                // 画像の無いまま保存された図形
+                if (String.IsNullOrEmpty(sEgg.imageBase64.imageBase64)) return;
 
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(Convert.FromBase64String(sEgg.imageBase64.imageBase64));
                 
-                image = Image.FromStream(ms);
+                // FromStreamの画像は読んだストリームを使い続けるので、閉じる前に写す
+                using (Image loaded = Image.FromStream(ms)) image = new Bitmap(loaded);
                 
                 ms.Dispose();
             }
@@ -86,7 +89,7 @@ namespace pelveRio
 
             base.Clone(obj);
 
-            obj.image = (Image)image.Clone();
+            if (image != null) obj.image = (Image)image.Clone();
 
             return obj;
         }
@@ -96,10 +99,12 @@ namespace pelveRio
             if (image != null) image.Dispose();
 
             image = new Bitmap(filename);
+            imageBase64 = null;
         }
         public void ReadClipboardImage()
         {
             image = Clipboard.GetImage();
+            imageBase64 = null;
         }
         internal override void DrawFigure(Graphics g)
         {

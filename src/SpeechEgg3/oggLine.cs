@@ -253,8 +253,11 @@ namespace pelveRio
             obj.endCtrl.CopyFrom(endCtrl);
 
             obj.shadow = shadow;
+            obj.startCapType = startCapType;
+            obj.endCapType = endCapType;
 
             obj.linePen = (Pen)linePen.Clone();
+            obj.updateShadowPen();
 
             obj.writePath();
 
@@ -276,9 +279,11 @@ namespace pelveRio
 
             if (linePen.Width < 10)
             {
-                Pen p = (Pen)linePen.Clone();
-                p.Width = 10;
-                return ret | path.IsOutlineVisible(pos, p);
+                using (Pen p = (Pen)linePen.Clone())
+                {
+                    p.Width = 10;
+                    return ret | path.IsOutlineVisible(pos, p);
+                }
             }
             else
             {
@@ -308,7 +313,10 @@ namespace pelveRio
             oggVector2 p3 = new oggVector2(x3, y3);
             oggVector2 p4 = new oggVector2(x4, y4);
 
-            return oggVector2.Cross(p2 - p1, p3 - p1) * oggVector2.Cross(p2 - p1, p4 - p1) < float.Epsilon && 
+            // 同じ直線上にあると外積が0になるので、範囲が重なるかも調べる
+            return Math.Max(Math.Min(x1, x2), Math.Min(x3, x4)) <= Math.Min(Math.Max(x1, x2), Math.Max(x3, x4)) &&
+                Math.Max(Math.Min(y1, y2), Math.Min(y3, y4)) <= Math.Min(Math.Max(y1, y2), Math.Max(y3, y4)) &&
+                oggVector2.Cross(p2 - p1, p3 - p1) * oggVector2.Cross(p2 - p1, p4 - p1) < float.Epsilon && 
                 oggVector2.Cross(p4 - p3, p1 - p3) * oggVector2.Cross(p4 - p3, p2 - p3) < float.Epsilon;
         }
 
@@ -318,7 +326,7 @@ namespace pelveRio
 
             if (shadow && BorderWidth > 0)
             {
-                if (BorderColor.A == 255)
+                if (BorderOpacity == 255)
                 {
                     g.ResetTransform();
                     g.TranslateTransform(BorderWidth / 2, BorderWidth / 2);
@@ -377,6 +385,8 @@ namespace pelveRio
                 selectingCtrl.Move(mouseX, mouseY, dx, dy);
 
                 writePath();
+                // 端を動かすと位置も変わる
+                position = Position;
             }
             else
             {
@@ -405,6 +415,9 @@ namespace pelveRio
         public override void Dispose()
         {
             path.Dispose();
+            linePen.Dispose();
+            shadowPen.Dispose();
+            foreach (oggFigureControler ctrl in controlers) ctrl.Dispose();
         }
     }
 }

@@ -207,7 +207,7 @@ namespace pelveRio
 
 		public static oggVector2 SquareUp(oggVector2 v)
 		{
-			return new oggVector2(v.Y, v.X);
+			return new oggVector2(-v.Y, v.X);
 		}
 
 		/// <summary>

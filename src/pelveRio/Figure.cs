@@ -61,9 +61,12 @@ namespace pelveRio {
 				this.zoomPath[i] = new oggGraphicsPath();
 			}
 
-			selectPathPen = new Pen(new HatchBrush(HatchStyle.Percent30, Color.Black, Color.Transparent), selectPathWidth);
-			selectFixedPen = new Pen(new HatchBrush(HatchStyle.OutlinedDiamond, Color.Black, Color.Transparent), selectPathWidth);
-			zoomPathPen = new Pen(Color.Black, 1);
+			// 図形すべてで使うので、最初の図形で作る
+			if(selectPathPen == null) {
+				selectPathPen = new Pen(new HatchBrush(HatchStyle.Percent30, Color.Black, Color.Transparent), selectPathWidth);
+				selectFixedPen = new Pen(new HatchBrush(HatchStyle.OutlinedDiamond, Color.Black, Color.Transparent), selectPathWidth);
+				zoomPathPen = new Pen(Color.Black, 1);
+			}
 			createSelectPath();
 		}
 
@@ -71,7 +74,7 @@ namespace pelveRio {
 			base.Clone(obj);
 			if(obj is oggFigure) {
 				((oggFigure)obj).Parent = this.Parent;
-				((oggFigure)obj).transform = this.transform;
+				((oggFigure)obj).transform = this.transform.Clone();
 				((oggFigure)obj).path = (oggGraphicsPath)this.path.Clone();
 				((oggFigure)obj).selectPath = (oggGraphicsPath)this.selectPath.Clone();
 				((oggFigure)obj).zoomPath = new oggGraphicsPath[this.zoomPath.Length];
@@ -261,6 +264,7 @@ namespace pelveRio {
 			using(Graphics g = Parent.CreateGraphics()) {
 				r = reg.GetBounds(g);
 			}
+			reg.Dispose();
 
 			return (r.Width == 0 && r.Height == 0) ? false : true;
 		}
@@ -454,7 +458,7 @@ namespace pelveRio {
 			g.SmoothingMode = SmoothingMode.AntiAlias;
 			g.ResetTransform();
 			g.TranslateTransform(this.position.X, this.position.Y);
-			transform.Reset();
+			transform.Dispose();
 			this.transform = g.Transform;
 			transform.Invert();
 
@@ -591,6 +595,7 @@ namespace pelveRio {
 				((oggBorderFigure)obj).BorderWidth = this.BorderWidth;
 				((oggBorderFigure)obj).BorderDashStyle = this.BorderDashStyle;
 				((oggBorderFigure)obj).BorderColor = this.BorderColor;
+				((oggBorderFigure)obj).BorderOpacity = this.BorderOpacity;
 			}
 		}
 
@@ -699,6 +704,8 @@ namespace pelveRio {
 				((oggBackgroundFigure)obj).transparent = this.transparent;
 				((oggBackgroundFigure)obj).backStyle = this.backStyle;
 				((oggBackgroundFigure)obj).useBackPattern = this.useBackPattern;
+				((oggBackgroundFigure)obj).shadow = this.shadow;
+				((oggBackgroundFigure)obj).shadowWidth = this.shadowWidth;
 			}
 		}
 
@@ -711,7 +718,9 @@ namespace pelveRio {
 					g.TranslateTransform(this.BorderWidth / 2, this.BorderWidth / 2);
 					c = this.BorderColor;
 					brush = new SolidBrush(Color.FromArgb(foreColor.A / 2, c.R / 2, c.G / 2, c.B / 2));
-					g.DrawPath(new Pen(brush, this.BorderWidth), this.path.GraphicsPath);
+					using(Pen pen = new Pen(brush, this.BorderWidth)) {
+						g.DrawPath(pen, this.path.GraphicsPath);
+					}
 				} else {
 					g.TranslateTransform(this.shadowWidth + this.BorderWidth / 2, this.shadowWidth + this.BorderWidth / 2);
 					c = this.BackColor;
@@ -719,6 +728,8 @@ namespace pelveRio {
 					g.FillPath(brush, this.path.GraphicsPath);
 				}
 				g.Transform = back;
+				back.Dispose();
+				brush.Dispose();
 			}
 			if(!transparent)
 				g.FillPath(backBrush, this.path.GraphicsPath);
@@ -727,6 +738,7 @@ namespace pelveRio {
 
 		public void ResetBackStyle() {
 			this.useBackPattern = false;
+			setBackBrush();
 		}
 
 		private void setBackBrush() {
@@ -770,6 +782,7 @@ namespace pelveRio {
 			set {
 				this.backStyle = value;
 				this.useBackPattern = true;
+				setBackBrush();
 			}
 		}
 

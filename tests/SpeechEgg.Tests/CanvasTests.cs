@@ -73,6 +73,8 @@ namespace pelveRio.Tests
 				oggObject line = c.Drop("Line", 50, 50);   // from (50, 150) to (210, 50)
 				c.Drag(210, 50, 260, 30);
 				Assert.Equal(new Rectangle(50, 30, 210, 120), line.Bounds);
+				line.Position = new Point(100, 100);   // the whole line goes there, reshaped end and all
+				Assert.Equal(new Rectangle(100, 100, 210, 120), line.Bounds);
 				c.Form.Dispose();
 			});
 		}

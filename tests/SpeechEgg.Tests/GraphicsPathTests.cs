@@ -40,6 +40,15 @@ namespace pelveRio.Tests
 		}
 
 		[Fact]
+		public void SquareUpTurnsAVectorAQuarterTurn()
+		{
+			oggVector2 v = new oggVector2(3, 4);
+			oggVector2 up = oggVector2.SquareUp(v);
+			Assert.Equal(0, oggVector2.Dot(v, up));
+			Assert.Equal(5, up.Length());
+		}
+
+		[Fact]
 		public void CurvesAreAddedAsArcsOfTheGivenSweep()
 		{
 			oggGraphicsPath path = new oggGraphicsPath();

@@ -118,19 +118,17 @@ namespace pelveRio
 			object myItem, objItem;
 
 			//メンバ数のチェック
-			System.Reflection.PropertyInfo[] myItems  = this.GetType().GetProperties();
-			System.Reflection.PropertyInfo[] objItems = obj.GetType().GetProperties();
+			System.Reflection.FieldInfo[] myItems  = this.GetType().GetFields();
+			System.Reflection.FieldInfo[] objItems = obj.GetType().GetFields();
 			if (myItems.Length != objItems.Length)
 			{
 				return false;
 			}
 			//個々の判定
-			myItem = new object();//typeの検出
-			objItem = new object ();
 			for (int i = 0; i < myItems.Length; i++)
 			{
-				myItems[i].GetValue(myItem, null);
-				objItems[i].GetValue(objItem,  null);
+				myItem  = myItems[i].GetValue(this);
+				objItem = objItems[i].GetValue(obj);
 				ret &= myItem.Equals(objItem);
 			}
 
@@ -332,6 +330,8 @@ namespace pelveRio
 			ret.size = this.size;
 			ret.lineWidth = this.lineWidth;
 			ret.orientation = this.orientation;
+			ret.shape = this.shape;
+			ret.backColor = this.backBrush.Color;
 			return ret;
 		}
 		/// <summary>
@@ -347,6 +347,8 @@ namespace pelveRio
 			this.size = obj.size;
 			this.lineWidth = obj.lineWidth;
 			this.orientation = obj.orientation;
+			this.shape = obj.shape;
+			this.backBrush.Color = obj.backColor;
 			this.writePath();
 		}
 
@@ -366,6 +368,13 @@ namespace pelveRio
 				this.lineWidth = ((oggFigureLineControler)obj).lineWidth;
 				this.size = ((oggFigureLineControler)obj).size;
 				this.lineHeight = ((oggFigureLineControler)obj).lineHeight;
+				//コンストラクタで作ったものは置き換える前に捨てる
+				this.backBrush.Dispose();
+				this.lineBrush.Dispose();
+				this.linePen.Dispose();
+				this.path.Dispose();
+				this.linePath.Dispose();
+				this.transform.Dispose();
 				this.backBrush = (System.Drawing.SolidBrush)((oggFigureLineControler)obj).backBrush.Clone();
 				this.lineBrush = (System.Drawing.SolidBrush)((oggFigureLineControler)obj).lineBrush.Clone();
 				this.linePen = (System.Drawing.Pen)((oggFigureLineControler)obj).linePen.Clone();
@@ -374,7 +383,7 @@ namespace pelveRio
 				this.linePath = (oggGraphicsPath)((oggFigureLineControler)obj).linePath.Clone();
 				this.shape = ((oggFigureLineControler)obj).Shape;
 				this.showLine = ((oggFigureLineControler)obj).ShowLine;
-				this.transform = ((oggFigureLineControler)obj).transform;
+				this.transform = ((oggFigureLineControler)obj).transform.Clone();
 			}
 		}
 		/// <summary>
@@ -397,6 +406,10 @@ namespace pelveRio
 		{
 			path.Dispose();
 			linePath.Dispose();
+			backBrush.Dispose();
+			lineBrush.Dispose();
+			linePen.Dispose();
+			transform.Dispose();
 		}
 		/// <summary>
 		/// 動かす

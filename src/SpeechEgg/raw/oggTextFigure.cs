@@ -107,6 +107,7 @@ namespace pelveRio
 		{
 			base.Dispose();
 			rtbox.Dispose();
+			defaultFont.Dispose();
 			strings.Clear();
 			columns.Clear();
 		}
@@ -462,6 +463,9 @@ namespace pelveRio
 						Pen p = new Pen(textBorderColor);
 						g.FillPath(sb, gpath.GraphicsPath); //塗りつぶす
 						g.DrawPath(p, gpath.GraphicsPath); //縁取り
+						gpath.Dispose();
+						sb.Dispose();
+						p.Dispose();
 					}
 					else
 					{

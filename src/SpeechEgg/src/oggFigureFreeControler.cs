@@ -24,6 +24,9 @@ namespace pelveRio {
 
 		public override void Dispose () {
 			path.Dispose ();
+			backBrush.Dispose ();
+			pathPen.Dispose ();
+			transform.Dispose ();
 		}
 
 		// シリアライズ用のオブジェクトを返す
@@ -41,6 +44,7 @@ namespace pelveRio {
 			size			= obj.size;
 			backBrush.Color		= obj.backColor;
 			shape			= obj.shape;
+			writePath ();
 		}
 
 		// フィールドのコピー
@@ -48,11 +52,16 @@ namespace pelveRio {
 			base.CopyFrom (obj);
 			if (obj is oggFigureFreeControler) {
 				size		= ((oggFigureFreeControler)obj).size;
+				// コンストラクタで作ったものは置き換える前に捨てる
+				path.Dispose ();
+				backBrush.Dispose ();
+				pathPen.Dispose ();
+				transform.Dispose ();
 				path		= (oggGraphicsPath)((oggFigureFreeControler)obj).path.Clone ();
 				backBrush	= (SolidBrush)((oggFigureFreeControler)obj).backBrush.Clone ();
 				pathPen		= (Pen)((oggFigureFreeControler)obj).pathPen.Clone ();
 				shape		= ((oggFigureFreeControler)obj).shape;
-				transform	= ((oggFigureFreeControler)obj).transform;
+				transform	= ((oggFigureFreeControler)obj).transform.Clone ();
 			}
 		}
 

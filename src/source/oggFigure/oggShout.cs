@@ -75,8 +75,14 @@ namespace pelveRio
 
 	    public override oggObject Clone()
 	    {
-			oggShoutA ss = new oggShoutA( Parent, position, width, height );
+			oggShoutA ss = (oggShoutA)oggObject.getObjectFromType( FigureType, Parent, position, width, height );
 			base.Clone( ss );
+			ss.outline = oggOutline.getOutlineObject( outline.OutlineType );
+			ss.endCtrl.CopyFrom( endCtrl );
+			ss.widthCtrl.CopyFrom( widthCtrl );
+			ss.endRp = endRp;
+			ss.updateRadiusFromEndPosition();
+			ss.writePath();
 			return ss;
 	    }
 

@@ -55,6 +55,18 @@ namespace pelveRio
 		}
 
 		#endregion
+
+		protected override void Clone(oggObject obj)
+		{
+			base.Clone(obj);
+			if (obj is oggBalloonFigure)
+			{
+				((oggBalloonFigure)obj).endCtrl.CopyFrom(endCtrl);
+				((oggBalloonFigure)obj).endRp = endRp;
+				((oggBalloonFigure)obj).TailType = type;
+			}
+		}
+
 		#region イベントハンドラ
 
 		protected override void createControler()

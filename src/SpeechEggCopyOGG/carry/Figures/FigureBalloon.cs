@@ -864,6 +864,19 @@ namespace pelveRio
 		protected override void Clone(oggObject obj)
 		{
 			base.Clone( obj );
+			if( obj is oggEllipseBalloon )
+			{
+				oggEllipseBalloon balloon = (oggEllipseBalloon)obj;
+				balloon.orientCtrl.CopyFrom( this.orientCtrl );
+				balloon.widthCtrl.CopyFrom( this.widthCtrl );
+				balloon.radius = this.radius;
+				balloon.orientRadius = this.orientRadius;
+				balloon.endRadius = this.endRadius;
+				balloon.rWidth = this.rWidth;
+				balloon.endLength = this.endLength;
+				balloon.outline = oggOutline.getOutlineObject( this.outline.OutlineType );
+				balloon.writePath();
+			}
 		}
 
 		/// <summary>

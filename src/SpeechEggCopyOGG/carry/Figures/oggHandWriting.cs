@@ -42,6 +42,7 @@ namespace pelveRio
 				g.TranslateTransform(-width / 2f + 1.5f, -height / 2f - 1f);
 				g.DrawPath(pathPen, path.GraphicsPath);
 				g.Transform = back;
+				back.Dispose();
 			}
 		}
 
