@@ -37,6 +37,12 @@ namespace pelveRio.Tests
 					Assert.True(snapshot.oggEquals(loaded.getSerializeObject()));
 					loaded.Value = 0.5f;
 					Assert.False(snapshot.oggEquals(loaded.getSerializeObject()));
+					// older files wrote every line controller as a transparent circle: the controller keeps its own look
+					snapshot.shape = oggControlShape.Circle;
+					snapshot.backColor = Color.FromArgb(0, 0, 0, 0);
+					loaded.setSerializeObject(snapshot);
+					Assert.Equal(oggControlShape.Diamond, loaded.Shape);
+					Assert.Equal(Color.Blue, loaded.getSerializeObject().backColor);
 
 					// a free controller loaded with another size hit-tests with that size
 					oggSerializableFigureFreeControl big = free.getSerializeObject();

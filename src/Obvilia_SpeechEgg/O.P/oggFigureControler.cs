@@ -347,8 +347,12 @@ namespace pelveRio
 			this.size = obj.size;
 			this.lineWidth = obj.lineWidth;
 			this.orientation = obj.orientation;
-			this.shape = obj.shape;
-			this.backBrush.Color = obj.backColor;
+			//以前のファイルは形と色を書かず透明なので、そのときは作ったときの形と色のまま
+			if (obj.backColor.A != 0)
+			{
+				this.shape = obj.shape;
+				this.backBrush.Color = obj.backColor;
+			}
 			this.writePath();
 		}
 
