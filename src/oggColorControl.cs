@@ -9,7 +9,7 @@ namespace pelveRio
     public class oggColorControl : System.Windows.Forms.UserControl, oggILocalization
     {
         private const int WM_PAINT = 0xF;//15
-        private const int WM_NOTIFY = 0X203E;//8270
+        private const int WM_NOTIFY = 0X204E;//8270
         private System.ComponentModel.IContainer components;
         private System.Drawing.Pen selectedPen = new System.Drawing.Pen(System.Drawing.Color.Black, (float) 2f);
         private Button colorButton;
@@ -48,11 +48,14 @@ namespace pelveRio
             this.cSize = this.topMargin - (int) (this.margin * 1.5);
             saveCountMax = (this.Width-this.margin*2) / this.cSize - 1;
             this.saveColorPath = new oggGraphicsPath[saveCountMax];
-            saveColors = new Color[saveCountMax + 1];
+            // 保存した色はどのコントロールでも同じなので、最初のコントロールで作る
+            if (saveColors == null)
+            {
+                saveColors = new Color[saveCountMax + 1];
+            }
             for (int j = 0; j < saveCountMax; j++)
             {
                 this.saveColorPath[j] = new oggGraphicsPath();
-                saveColors[j] = new Color();
             }
             specCount = saveCountMax+1;
             this.specColorPath = new oggGraphicsPath[specCount];
@@ -218,6 +221,7 @@ namespace pelveRio
             {
                 SolidBrush brush = new SolidBrush(this.hColors[i]);
                 this.DrawColorPath(g, this.hColorPath[i].GraphicsPath, brush);
+                brush.Dispose();
 
                 if ((this.movingColor.Section == oggColorSection.HsvColors) && (this.movingColor.Number == i))
                 {
@@ -229,6 +233,7 @@ namespace pelveRio
             {
                 SolidBrush brush = new SolidBrush(saveColors[i]);
                 this.DrawColorPath(g, this.saveColorPath[i].GraphicsPath, brush);
+                brush.Dispose();
                 
                 if (((this.movingColor.Section == oggColorSection.SavedColors) && (this.movingColor.Number == i))||(this.selectedColorInfo.Section == oggColorSection.SavedColors)&&(this.selectedColorInfo.Number==i))
                 {
@@ -240,6 +245,7 @@ namespace pelveRio
             {
                 SolidBrush brush = new SolidBrush(specColors[i]);
                 this.DrawColorPath(g, this.specColorPath[i].GraphicsPath, brush);
+                brush.Dispose();
                 
                 if ((this.movingColor.Section == oggColorSection.SpecialColors) && (this.movingColor.Number == i))
                 {
@@ -260,6 +266,7 @@ namespace pelveRio
                 System.Drawing.Drawing2D.HatchBrush hatch = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.LargeCheckerBoard, System.Drawing.Color.Gray, System.Drawing.Color.White);
                 g.FillPath(hatch, path);
                 g.DrawPath(Pens.Black, path);
+                hatch.Dispose();
             }
             else
             {

@@ -50,6 +50,13 @@ namespace pelveRio
                 {
                     this.components.Dispose();
                 }
+                for (int i=0;i<this.count;i++) {
+                	this.path[i].Dispose();
+                	this.brush[i].Dispose();
+                }
+                this.hbrush.Dispose();
+                this.pen.Dispose();
+                this.selectPen.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -51,6 +51,12 @@ namespace pelveRio
                 {
                     this.components.Dispose();
                 }
+                for (int i=0;i<this.types.Length;i++) {
+                	this.path[i].Dispose();
+                }
+                this.brush.Dispose();
+                this.pen.Dispose();
+                this.selectPen.Dispose();
             }
             base.Dispose(disposing);
         }

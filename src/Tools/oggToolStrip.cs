@@ -12,13 +12,14 @@ namespace pelveRio
 	internal abstract class oggToolButton : Label
 	{
 		private Color selectColor = Color.PaleGreen;
-		private Brush selectBrush = Brushes.PaleGreen;
+		private Brush selectBrush = new SolidBrush(Color.PaleGreen);
 
 		public Color SelectBackColor
 		{
 			set
 			{
 				selectColor = value;
+				selectBrush.Dispose();
 				selectBrush = new SolidBrush(value);
 			}
 			get
@@ -114,6 +115,7 @@ namespace pelveRio
 			set
 			{
 				lineWidth = value;
+				if (linePen != null) linePen.Dispose();
 				linePen = new Pen(Color.Black, lineWidth);
 				if (lineWidth > 0)
 				{
@@ -158,6 +160,7 @@ namespace pelveRio
 		{
 			set
 			{
+				if (linePen != null) linePen.Dispose();
 				linePen = new Pen(Color.Black, lineWidth);
 				linePen.DashStyle = value;
 				dashStyle = value;
@@ -183,10 +186,10 @@ namespace pelveRio
 
 		public oggBalloonTailButton()
 		{
+			// 図形の塗りに使うので、しっぽを作る前に作る
+			brush = new LinearGradientBrush(new Rectangle(0, 0, this.Width, this.Height), Color.White, Color.PaleTurquoise, 45);
 			TailType = BalloonTailType.Line;
 			linePen = new Pen(Color.Black);
-
-			brush = new LinearGradientBrush(new Rectangle(0, 0, this.Width, this.Height), Color.White, Color.PaleTurquoise, 45);
 		}
 
 		protected override void Draw(Graphics g)

@@ -48,6 +48,12 @@ namespace pelveRio
 			Draw(pevent.Graphics);
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing) linePen.Dispose();
+			base.Dispose(disposing);
+		}
+
 		private void Draw(Graphics g)
 		{
 			g.DrawLine(linePen, margin + textMargin, Height / 2, Width - margin, Height / 2);
@@ -61,6 +67,7 @@ namespace pelveRio
 			}
 			set
 			{
+				if (linePen != null) linePen.Dispose();
 				linePen = new Pen(Color.Black, lineWidth);
 				linePen.DashStyle = value;
 				dashStyle = value;

@@ -26,6 +26,12 @@ namespace pelveRio
 			Draw(pevent.Graphics);
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing) linePen.Dispose();
+			base.Dispose(disposing);
+		}
+
 		private void Draw(Graphics g)
 		{
 			if (lineWidth > 0)
@@ -43,6 +49,7 @@ namespace pelveRio
 			set
 			{
 				lineWidth = value;
+				if (linePen != null) linePen.Dispose();
 				linePen = new Pen(Color.Black, lineWidth);
 			}
 		}
