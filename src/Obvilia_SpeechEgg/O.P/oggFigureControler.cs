@@ -372,7 +372,7 @@ namespace pelveRio
 				this.lineWidth = ((oggFigureLineControler)obj).lineWidth;
 				this.size = ((oggFigureLineControler)obj).size;
 				this.lineHeight = ((oggFigureLineControler)obj).lineHeight;
-				//コンストラクタで作ったものは置き換える前に捨てる
+				//今持っているものは置き換える前に捨てる
 				this.backBrush.Dispose();
 				this.lineBrush.Dispose();
 				this.linePen.Dispose();

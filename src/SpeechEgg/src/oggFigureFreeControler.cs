@@ -52,7 +52,7 @@ namespace pelveRio {
 			base.CopyFrom (obj);
 			if (obj is oggFigureFreeControler) {
 				size		= ((oggFigureFreeControler)obj).size;
-				// コンストラクタで作ったものは置き換える前に捨てる
+				// 今持っているものは置き換える前に捨てる
 				path.Dispose ();
 				backBrush.Dispose ();
 				pathPen.Dispose ();

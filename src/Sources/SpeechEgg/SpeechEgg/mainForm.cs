@@ -1142,7 +1142,7 @@ namespace pelveRio
                     activeChild.AddFigure(figs);
                 }
             }
-            // リッチテキストは書式ごと貼る。プレーンテキストも一緒にあるので先に調べる
+            // リッチテキストにはプレーンテキストも付いているので、ここでは除いて下で書式ごと貼る
             else if (Clipboard.ContainsText(TextDataFormat.Text) && !Clipboard.ContainsText(TextDataFormat.Rtf))
             {
                 oggText txt = new oggText(activeChild, pt, 10, 10);
