@@ -87,9 +87,9 @@ namespace pelveRio
             figureListView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.figureListView_MouseDown);
 
             InstalledFontCollection font = new InstalledFontCollection();
-            foreach (FontFamily fly in font.Families)
+            foreach (FontFamily family in font.Families)
             {
-                fontFamilyToolStrip.Items.Add(fly.Name);
+                fontFamilyToolStrip.Items.Add(family.Name);
             }
             fontFamilyToolStrip.Text = DefaultFont.Name;
 
@@ -411,9 +411,6 @@ namespace pelveRio
             }
             CultureInfo ci = new CultureInfo(strCulture);
             Thread.CurrentThread.CurrentUICulture = ci;
-
-            //アセンブリ内のすべてのリソースを検索するため、アセンブリを取得
-            Assembly asmb = Assembly.GetExecutingAssembly();
 
             ResourceManager rm = new ResourceManager(typeof(mainForm));
 
@@ -1026,14 +1023,14 @@ namespace pelveRio
         {
             if (activeChild != null)
             {
-                RichTextBox rsc = activeChild.getActiveRichTextBox();
-                if (rsc == null)
+                RichTextBox rtbox = activeChild.getActiveRichTextBox();
+                if (rtbox == null)
                 {
                     activeChild.RemoveSelectedFigure();
                 }
                 else
                 {
-                    rsc.SelectedText = "";
+                    rtbox.SelectedText = "";
                 }
             }
         }
@@ -1047,16 +1044,16 @@ namespace pelveRio
 
             if (activeChild != null)
             {
-                RichTextBox rsc = activeChild.getActiveRichTextBox();
-                if (rsc == null)
+                RichTextBox rtbox = activeChild.getActiveRichTextBox();
+                if (rtbox == null)
                 {
-                    oggAggregation Ag = new oggAggregation(activeChild.SelectedFigures);
-                    oggClipboard.SetMetafile(this, Ag, "oggObject");
+                    oggAggregation aggregation = new oggAggregation(activeChild.SelectedFigures);
+                    oggClipboard.SetMetafile(this, aggregation, "oggObject");
 
                 }
                 else
                 {
-                    rsc.Copy();
+                    rtbox.Copy();
                 }
             }
         }
@@ -1065,15 +1062,15 @@ namespace pelveRio
         {
             if (activeChild != null)
             {
-                RichTextBox rsc = activeChild.getActiveRichTextBox();
-                if (rsc == null)
+                RichTextBox rtbox = activeChild.getActiveRichTextBox();
+                if (rtbox == null)
                 {
                     copyToolStripMenuItem_Click(sender, e);
                     activeChild.RemoveSelectedFigure();
                 }
                 else
                 {
-                    rsc.Cut();
+                    rtbox.Cut();
                 }
             }
         }
@@ -1082,14 +1079,14 @@ namespace pelveRio
         {
             if (activeChild != null)
             {
-                RichTextBox rsc = activeChild.getActiveRichTextBox();
-                if (rsc == null)
+                RichTextBox rtbox = activeChild.getActiveRichTextBox();
+                if (rtbox == null)
                 {
                     PasteFigures(new Point());
                 }
                 else
                 {
-                    rsc.Paste();
+                    rtbox.Paste();
                 }
             }
         }
@@ -1201,10 +1198,10 @@ namespace pelveRio
                 if (iData.GetDataPresent(DataFormats.EnhancedMetafile))
                 {
                     Image img = oggClipboard.GetEnhMetafileOnClipboard(this.Handle);
-                    int newR = Math.Max(img.Width, 160);
-                    int newB = newR * img.Height / Math.Max(img.Width, 1);
+                    int width = Math.Max(img.Width, 160);
+                    int height = width * img.Height / Math.Max(img.Width, 1);
 
-                    oggImage o = new oggImage(activeChild, pt, newR, newB, img);
+                    oggImage o = new oggImage(activeChild, pt, width, height, img);
                     if (position == Point.Empty)
                     {
                         position = getNewPosition(o.Width, o.Height);
@@ -1268,13 +1265,13 @@ namespace pelveRio
             activeChild.Invalidate();
 
             Rectangle rect = activeChild.Bounds;
-            Bitmap psbmp = new Bitmap(rect.Width, rect.Height);
+            Bitmap panelBitmap = new Bitmap(rect.Width, rect.Height);
 
             SolidBrush sbrush = new SolidBrush(activeChild.BackColor);
-            Graphics g = Graphics.FromImage(psbmp);
-            g.FillRectangle(sbrush, 0, 0, psbmp.Width, psbmp.Height);
+            Graphics g = Graphics.FromImage(panelBitmap);
+            g.FillRectangle(sbrush, 0, 0, panelBitmap.Width, panelBitmap.Height);
             g.Dispose();
-            activeChild.DrawToBitmap(psbmp, new Rectangle(0, 0, rect.Width, rect.Height));
+            activeChild.DrawToBitmap(panelBitmap, new Rectangle(0, 0, rect.Width, rect.Height));
 
             rect = activeChild.ImageBound;
 
@@ -1288,10 +1285,10 @@ namespace pelveRio
             }
 
             // 画像の大きさがパネルの大きさ以上にならないように調整
-            if (rect.Right > psbmp.Width)
-                rect.Width = psbmp.Width - rect.X;
-            if (rect.Bottom > psbmp.Height)
-                rect.Height = psbmp.Height - rect.Y;
+            if (rect.Right > panelBitmap.Width)
+                rect.Width = panelBitmap.Width - rect.X;
+            if (rect.Bottom > panelBitmap.Height)
+                rect.Height = panelBitmap.Height - rect.Y;
             if (rect.X < 0)
             {
                 rect.Width = rect.Width + rect.X;
@@ -1309,10 +1306,10 @@ namespace pelveRio
                 g = Graphics.FromImage(bmp);
                 g.FillRectangle(sbrush, 0, 0, bmp.Width, bmp.Height);
 
-                g.DrawImage(psbmp, new Rectangle(0, 0, bmp.Width, bmp.Height), rect, GraphicsUnit.Pixel);
+                g.DrawImage(panelBitmap, new Rectangle(0, 0, bmp.Width, bmp.Height), rect, GraphicsUnit.Pixel);
                 g.Dispose();
             }
-            psbmp.Dispose();
+            panelBitmap.Dispose();
             sbrush.Dispose();
             return bmp;
 
@@ -1922,20 +1919,20 @@ namespace pelveRio
             if (img != null)
             {
                 Rectangle rect = new Rectangle();
-                var aspect_y = (float)img.Width / img.Height;
-                var aspect_p = (float)margin.Width / margin.Height;
-                if (aspect_y > aspect_p)
+                var imageAspect = (float)img.Width / img.Height;
+                var marginAspect = (float)margin.Width / margin.Height;
+                if (imageAspect > marginAspect)
                 {
                     rect = new Rectangle(margin.X,
                         margin.Y,
                         margin.Width,
-                       (int)Math.Round(margin.Width / aspect_y));
+                       (int)Math.Round(margin.Width / imageAspect));
                 }
                 else
                 {
                     rect = new Rectangle(margin.X,
                         margin.Y,
-                        (int)Math.Round(margin.Height * aspect_y),
+                        (int)Math.Round(margin.Height * imageAspect),
                         margin.Height);
                 }
 

@@ -44,8 +44,7 @@ namespace pelveRio
 		/// <returns>An IntPtr to a valid window handle under the supplied position</returns>
 		public static IntPtr getHandleFromPoint(Point p)
 		{
-			IntPtr hWnd = WindowFromPoint(p);
-			return hWnd;
+			return WindowFromPoint(p);
 		}
 
 		/// <summary>

@@ -85,7 +85,7 @@ namespace pelveRio
 			{
 				IntPtr hDC = gr.GetHdc();
 				oggSerializableAggregation sobj = obj.ToSerialize();
-				RectangleF drawBounds = (RectangleF)(obj.ImageBounds);
+				RectangleF drawBounds = obj.ImageBounds;
 
 				uint w = RegisterClipboardFormat(formatName);
 

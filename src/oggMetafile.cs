@@ -35,9 +35,9 @@ namespace pelveRio
             {
                 try
                 {
-                    if (oggMetafile.IsClipboardFormatAvailable(14) != 0)
+                    if (oggMetafile.IsClipboardFormatAvailable(CF_ENHMETAFILE) != 0)
                     {
-                        IntPtr hemf = oggMetafile.GetClipboardData(14);
+                        IntPtr hemf = oggMetafile.GetClipboardData(CF_ENHMETAFILE);
                         // クリップボードのハンドルは閉じると使えないので、複製を持つ
                         metafile = new Metafile(oggMetafile.CopyEnhMetaFile(hemf, IntPtr.Zero), true);
                     }

@@ -289,9 +289,8 @@ namespace pelveRio
 		/// <returns></returns>
 		private static string GetSettingPath()
 		{
-			string setting = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
 											Path.Combine(Application.ProductName, Application.ProductName + ".config"));
-			return setting;
 		}
 		#endregion
 		//ツールバーの情報を取得する内部構造体
