@@ -203,7 +203,7 @@ namespace pelveRio {
 			}
 
 			System.Windows.Forms.Cursor.Current = this.getCursor(selectingZoomPath);
-			return (selectingZoomPath != 8 || selectingCtrl != null) ? true : false;
+			return selectingZoomPath != 8 || selectingCtrl != null;
 		}
 		public override bool Click(Point pos) {
 			return this.Contains(pos);
@@ -266,7 +266,7 @@ namespace pelveRio {
 			}
 			reg.Dispose();
 
-			return (r.Width == 0 && r.Height == 0) ? false : true;
+			return !(r.Width == 0 && r.Height == 0);
 		}
 
 		private bool isSelect(Point pos) {

@@ -17,10 +17,7 @@ namespace pelveRio
 
         public static double ConvRadius(double t, double w, double h)
         {
-            double result;
-
-            result = Math.Atan(h * Math.Tan(t) / w);
-            return result;
+            return Math.Atan(h * Math.Tan(t) / w);
         }
 
         public static double ConvInterveningValue(double r, double w, double h)

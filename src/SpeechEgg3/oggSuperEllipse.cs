@@ -5,7 +5,7 @@ namespace pelveRio
 {
     class oggSuperEllipse : oggSimpleFigure, oggIHaveOutline
     {
-        protected oggOutline outline = new oggFigure001Outline();
+        protected oggOutline outline = new oggPlusOutline();
 
         public override oggFigureType FigureType
         {

@@ -30,7 +30,7 @@ namespace pelveRio
 				case oggOutlineType.RoundBox:
 					return new oggRoundBoxOutline();
 				case oggOutlineType.F001:
-					return new oggFigure001Outline();
+					return new oggPlusOutline();
 				default:
 					return new oggCircleOutline();
 			}
@@ -159,7 +159,7 @@ namespace pelveRio
 	/// <summary>
 	/// プラス
 	/// </summary>
-	internal class oggFigure001Outline : oggOutline
+	internal class oggPlusOutline : oggOutline
 	{
 		public override Point getPoint(Rectangle rect, double radian)
 		{
