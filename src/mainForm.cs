@@ -1048,7 +1048,7 @@ namespace pelveRio
                 if (rtbox == null)
                 {
                     oggAggregation aggregation = new oggAggregation(activeChild.SelectedFigures);
-                    oggClipboard.SetMetafile(this, aggregation, "oggObject");
+                    oggClipboard.SetMetafile(this, aggregation, oggSerializableObject.FormatName);
 
                 }
                 else
@@ -1099,13 +1099,13 @@ namespace pelveRio
         private void PasteFigures(Point position)
         {
             Point pt = new Point();
-            if (Clipboard.ContainsData("oggObject"))
+            if (Clipboard.ContainsData(oggSerializableObject.FormatName))
             {
                 IDataObject iData = Clipboard.GetDataObject();
 
-                if (iData.GetDataPresent("oggObject"))
+                if (iData.GetDataPresent(oggSerializableObject.FormatName))
                 {
-                    oggSerializableAggregation sAg = oggClipboard.DeserializeStream((MemoryStream)iData.GetData("oggObject"));
+                    oggSerializableAggregation sAg = oggClipboard.DeserializeStream((MemoryStream)iData.GetData(oggSerializableObject.FormatName));
                     activeChild.ClearSelectedFigure();
                     int minX = int.MaxValue;
                     int minY = int.MaxValue;
