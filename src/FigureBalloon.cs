@@ -945,16 +945,16 @@ namespace pelveRio
 		/// </summary>
 		private void updateEndCtrl()
 		{
-			oggVector2 matomari;
+			oggVector2 endVec;
 
 			Point p = outline.getPoint(new Rectangle(0, 0, width, height), oggVector2.DegreeToRadian(orientRadius + endRadius));
 			oggVector2 center = new oggVector2(this.Width / 2, this.Height / 2);
 			oggVector2 orient = new oggVector2(orientCtrl.Position) - center;
-			matomari = new oggVector2(p) - center;
+			endVec = new oggVector2(p) - center;
 
-			matomari = oggVector2.Normalize(matomari) * orient.Length() * endLength;
+			endVec = oggVector2.Normalize(endVec) * orient.Length() * endLength;
 
-			endCtrl.Position = (matomari + center).Point;
+			endCtrl.Position = (endVec + center).Point;
 		}
 
 		/// <summary>

@@ -18,8 +18,8 @@ namespace pelveRio
 		// ベクトル
 		protected oggVector2 leftPos = new oggVector2();
 		protected oggVector2 rightPos = new oggVector2();
-		protected float t = 0.5f;
-		protected float u = 1.5f;
+		protected float endRatioX = 0.5f;
+		protected float endRatioY = 1.5f;
 
 		public oggBalloonFigure(Control parentCtrl, Point _pos, int _width, int _height)
 			: base(parentCtrl, _pos, _width, _height)
@@ -75,7 +75,7 @@ namespace pelveRio
 
 			if (endCtrl == null)
 			{
-				endCtrl = new oggFigureFreeControler(new Point((int)(Width * t), (int)(Height * u)), 0, 8, Color.Yellow, 0);
+				endCtrl = new oggFigureFreeControler(new Point((int)(Width * endRatioX), (int)(Height * endRatioY)), 0, 8, Color.Yellow, 0);
 				endCtrl.ValueChange += new oggFigureControler.ValueChangeEventhandler(endCtrl_ValueChange);
 				saveRelationPosition();
 			}

@@ -21,11 +21,11 @@ namespace pelveRio
 
         public override oggSerializableObject ToSerialize()
         {
-            oggSerializableBox sEgg = new oggSerializableBox();
+            oggSerializableBox sobj = new oggSerializableBox();
 
-            CopySerialize(sEgg);
+            CopySerialize(sobj);
 
-            return sEgg;
+            return sobj;
         }
         public override void CopySerialize(oggSerializableObject obj)
         {

@@ -21,11 +21,11 @@ namespace pelveRio
 
         public override oggSerializableObject ToSerialize()
         {
-            oggSerializableEllipse sEgg = new oggSerializableEllipse();
+            oggSerializableEllipse sobj = new oggSerializableEllipse();
 
-            CopySerialize(sEgg);
+            CopySerialize(sobj);
 
-            return sEgg;
+            return sobj;
         }
         public override void CopySerialize(oggSerializableObject obj)
         {

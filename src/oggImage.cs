@@ -42,11 +42,11 @@ namespace pelveRio
 
         public override oggSerializableObject ToSerialize()
         {
-            oggSerializableImageFigure sEgg = new oggSerializableImageFigure();
+            oggSerializableImageFigure sobj = new oggSerializableImageFigure();
 
-            CopySerialize(sEgg);
+            CopySerialize(sobj);
 
-            return sEgg;
+            return sobj;
         }
         public override void CopySerialize(oggSerializableObject obj)
         {
@@ -54,13 +54,13 @@ namespace pelveRio
 
             if (obj is oggSerializableImageFigure && image != null)
             {
-                oggSerializableImageFigure sEgg = (oggSerializableImageFigure)obj;
+                oggSerializableImageFigure sobj = (oggSerializableImageFigure)obj;
                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
                 image.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
                 
                 if (imageBase64 == null) imageBase64 = new oggImageBase64String(Convert.ToBase64String(ms.ToArray()));
                 
-                sEgg.imageBase64 = imageBase64;
+                sobj.imageBase64 = imageBase64;
 
                 ms.Dispose();
             }
@@ -71,11 +71,11 @@ namespace pelveRio
 
             if (obj is oggSerializableImageFigure)
             {
-                oggSerializableImageFigure sEgg = (oggSerializableImageFigure)obj;
+                oggSerializableImageFigure sobj = (oggSerializableImageFigure)obj;
                 // 画像の無いまま保存された図形
-                if (String.IsNullOrEmpty(sEgg.imageBase64.imageBase64)) return;
+                if (String.IsNullOrEmpty(sobj.imageBase64.imageBase64)) return;
 
-                System.IO.MemoryStream ms = new System.IO.MemoryStream(Convert.FromBase64String(sEgg.imageBase64.imageBase64));
+                System.IO.MemoryStream ms = new System.IO.MemoryStream(Convert.FromBase64String(sobj.imageBase64.imageBase64));
                 
                 // FromStreamの画像は読んだストリームを使い続けるので、閉じる前に写す
                 using (Image loaded = Image.FromStream(ms)) image = new Bitmap(loaded);

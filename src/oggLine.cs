@@ -193,11 +193,11 @@ namespace pelveRio
 
         public override oggSerializableObject ToSerialize()
         {
-            oggSerializableLineFigure sEgg = new oggSerializableLineFigure();
+            oggSerializableLineFigure sobj = new oggSerializableLineFigure();
 
-            CopySerialize(sEgg);
+            CopySerialize(sobj);
 
-            return sEgg;
+            return sobj;
         }
         public override void CopySerialize(oggSerializableObject obj)
         {
@@ -205,20 +205,20 @@ namespace pelveRio
 
             if (obj is oggSerializableLineFigure)
             {
-                oggSerializableLineFigure sEgg = (oggSerializableLineFigure)obj;
+                oggSerializableLineFigure sobj = (oggSerializableLineFigure)obj;
 
-                sEgg.borderWidth = BorderWidth;
-                sEgg.borderColor = linePen.Color;
+                sobj.borderWidth = BorderWidth;
+                sobj.borderColor = linePen.Color;
 
-                sEgg.shadow = shadow;
+                sobj.shadow = shadow;
 
-                sEgg.startCapType = startCapType;
-                sEgg.endCapType = endCapType;
+                sobj.startCapType = startCapType;
+                sobj.endCapType = endCapType;
 
-                sEgg.borderDashStyle = BorderDashStyle;
+                sobj.borderDashStyle = BorderDashStyle;
 
-                sEgg.startCtrl = startCtrl.getSerializeObject();
-                sEgg.endCtrl = endCtrl.getSerializeObject();
+                sobj.startCtrl = startCtrl.getSerializeObject();
+                sobj.endCtrl = endCtrl.getSerializeObject();
             }
         }
         public override void FromSerialize(oggSerializableObject obj)
@@ -227,18 +227,18 @@ namespace pelveRio
 
             if (obj is oggSerializableLineFigure)
             {
-                oggSerializableLineFigure sEgg = (oggSerializableLineFigure)obj;
+                oggSerializableLineFigure sobj = (oggSerializableLineFigure)obj;
 
-                startCapType = sEgg.startCapType;
-                endCapType = sEgg.endCapType;
-                BorderWidth = sEgg.borderWidth;
-                linePen.Color = sEgg.borderColor;
-                shadow = sEgg.shadow;
+                startCapType = sobj.startCapType;
+                endCapType = sobj.endCapType;
+                BorderWidth = sobj.borderWidth;
+                linePen.Color = sobj.borderColor;
+                shadow = sobj.shadow;
 
-                BorderDashStyle = sEgg.borderDashStyle;
+                BorderDashStyle = sobj.borderDashStyle;
 
-                startCtrl.setSerializeObject(sEgg.startCtrl);
-                endCtrl.setSerializeObject(sEgg.endCtrl);
+                startCtrl.setSerializeObject(sobj.startCtrl);
+                endCtrl.setSerializeObject(sobj.endCtrl);
 
                 writePath();
             }

@@ -32,11 +32,11 @@ namespace pelveRio
 
         public override oggSerializableObject ToSerialize()
         {
-            oggSerializableSuperEllipse sEgg = new oggSerializableSuperEllipse();
+            oggSerializableSuperEllipse sobj = new oggSerializableSuperEllipse();
 
-            CopySerialize(sEgg);
+            CopySerialize(sobj);
 
-            return sEgg;
+            return sobj;
         }
         public override void CopySerialize(oggSerializableObject obj)
         {
@@ -44,9 +44,9 @@ namespace pelveRio
 
             if (obj is oggSerializableSuperEllipse)
             {
-                oggSerializableSuperEllipse sEgg = (oggSerializableSuperEllipse)obj;
+                oggSerializableSuperEllipse sobj = (oggSerializableSuperEllipse)obj;
 
-                sEgg.outline = outline.OutlineType;
+                sobj.outline = outline.OutlineType;
             }
         }
         public override void FromSerialize(oggSerializableObject obj)
@@ -55,9 +55,9 @@ namespace pelveRio
 
             if (obj is oggSerializableSuperEllipse)
             {
-                oggSerializableSuperEllipse sEgg = (oggSerializableSuperEllipse)obj;
+                oggSerializableSuperEllipse sobj = (oggSerializableSuperEllipse)obj;
 
-                outline = oggOutline.getOutlineObject(sEgg.outline);
+                outline = oggOutline.getOutlineObject(sobj.outline);
 
                 writePath();
             }

@@ -205,21 +205,21 @@ namespace pelveRio
 
 		public void FitToText(int maxWidth)
 		{
-			float width1 = 0f;
-			float height1 = 0f;
+			float fitWidth = 0f;
+			float fitHeight = 0f;
 			Width = maxWidth;
 			updateString();
 			updateStringFigure();
 			for (int i = 0; i < columns.Count; i++)
 			{
-				if (width1 < columns[i].width + leftmargin + rightmargin)
+				if (fitWidth < columns[i].width + leftmargin + rightmargin)
 				{
-					width1 = columns[i].width + leftmargin + rightmargin;
+					fitWidth = columns[i].width + leftmargin + rightmargin;
 				}
-				height1 += columns[i].maxHeight;
+				fitHeight += columns[i].maxHeight;
 			}
-			Width = (int)Math.Ceiling(width1);
-			Height = (int)Math.Ceiling(height1);
+			Width = (int)Math.Ceiling(fitWidth);
+			Height = (int)Math.Ceiling(fitHeight);
 		}
 
 		public override bool Click(Point pos)
@@ -359,26 +359,26 @@ namespace pelveRio
 				}
 				///カラムのアライン値を参照するようにしました。RTBoxの値を参照するだと、
 				///ルーラーが反映されないのでかなりの力技をやらなくてはならなかったため。
-				oggHorizontalAlignment dummy;
+				oggHorizontalAlignment colAlign;
 				foreach (oggColumn col in columns)
 				{
-					dummy = (oggHorizontalAlignment)Enum.Parse(System.Type.GetType("pelveRio.oggHorizontalAlignment"), col.align.ToString());
+					colAlign = (oggHorizontalAlignment)Enum.Parse(typeof(oggHorizontalAlignment), col.align.ToString());
 					if (col.start < endPos && col.end >= startPos)
 					{
 						if (align == oggHorizontalAlignment.Empty)
 						{
-							align = dummy;
+							align = colAlign;
 						}
 						else
 						{
-							if (align != dummy) align = oggHorizontalAlignment.None;
+							if (align != colAlign) align = oggHorizontalAlignment.None;
 						}
 					}
 				}
 			}
 			else
 			{
-				align = (oggHorizontalAlignment)Enum.Parse(System.Type.GetType("pelveRio.oggHorizontalAlignment"), rtbox.SelectionAlignment.ToString());
+				align = (oggHorizontalAlignment)Enum.Parse(typeof(oggHorizontalAlignment), rtbox.SelectionAlignment.ToString());
 			}
 			oggBroker.appriseFont(rtbox.SelectionFont, rtbox.SelectionColor, align);
 		}
@@ -982,7 +982,7 @@ namespace pelveRio
 		{
 			get 
 			{
-				return (oggHorizontalAlignment)Enum.Parse(System.Type.GetType("pelveRio.oggHorizontalAlignment"), rtbox.SelectionAlignment.ToString());
+				return (oggHorizontalAlignment)Enum.Parse(typeof(oggHorizontalAlignment), rtbox.SelectionAlignment.ToString());
 			}
 			set
 			{

@@ -51,11 +51,11 @@ namespace pelveRio
 
         public override oggSerializableObject ToSerialize()
         {
-            oggSerializableThinkShout sEgg = new oggSerializableThinkShout();
+            oggSerializableThinkShout sobj = new oggSerializableThinkShout();
 
-            CopySerialize(sEgg);
+            CopySerialize(sobj);
 
-            return sEgg;
+            return sobj;
         }
         public override void CopySerialize(oggSerializableObject obj)
         {
@@ -63,10 +63,10 @@ namespace pelveRio
 
             if (obj is oggSerializableThinkShout)
             {
-                oggSerializableThinkShout sEgg = (oggSerializableThinkShout)obj;
+                oggSerializableThinkShout sobj = (oggSerializableThinkShout)obj;
 
-                sEgg.outline = outline.OutlineType;
-                sEgg.widthCtrl = widthCtrl.getSerializeObject();
+                sobj.outline = outline.OutlineType;
+                sobj.widthCtrl = widthCtrl.getSerializeObject();
             }
         }
         public override void FromSerialize(oggSerializableObject obj)
@@ -75,11 +75,11 @@ namespace pelveRio
 
             if (obj is oggSerializableThinkShout)
             {
-                oggSerializableThinkShout sEgg = (oggSerializableThinkShout)obj;
+                oggSerializableThinkShout sobj = (oggSerializableThinkShout)obj;
 
-                outline = oggOutline.getOutlineObject(sEgg.outline);
+                outline = oggOutline.getOutlineObject(sobj.outline);
 
-                widthCtrl.setSerializeObject(sEgg.widthCtrl);
+                widthCtrl.setSerializeObject(sobj.widthCtrl);
 
                 writePath();
             }
