@@ -152,14 +152,14 @@ namespace pelveRio
                 opacityTool = new oggOpacityToolStrip();
                 dropDown9.Items.Add(opacityTool);
                 opacityToolStripDropDownButton.DropDown = dropDown9;
-                opacityTool.OpacityControl.ChangeCapType += new oggOpacityControl.ChangeCapTypeEventhandler(this.OpacityControl_ChangeCapType);
+                opacityTool.OpacityControl.ChangeOpacity += new oggOpacityControl.ChangeOpacityEventhandler(this.OpacityControl_ChangeOpacity);
 
 
                 ToolStripDropDown dropDown10 = new ToolStripDropDown();
                 outlineTool = new oggOutlineToolStrip();
                 dropDown10.Items.Add(outlineTool);
                 outlineToolStripDropDownButton.DropDown = dropDown10;
-                outlineTool.OutlineControl.ChangeOutlineType += new oggOutlineControl.ChangeCapTypeEventhandler(this.OutlineControl_ChangeCapType);
+                outlineTool.OutlineControl.ChangeOutlineType += new oggOutlineControl.ChangeOutlineTypeEventhandler(this.OutlineControl_ChangeOutlineType);
 
                 textColorTool.Color = Color.Black;
                 lineColorTool.Color = Color.Black;
@@ -795,7 +795,7 @@ namespace pelveRio
             }
         }
 
-        private void OpacityControl_ChangeCapType(object sender, EventArgs e)
+        private void OpacityControl_ChangeOpacity(object sender, EventArgs e)
         {
 
             if (activeChild != null)
@@ -803,7 +803,7 @@ namespace pelveRio
                 activeChild.changeOpacity(opacityTool.Opacity);
             }
         }
-        private void OutlineControl_ChangeCapType(object sender, EventArgs e)
+        private void OutlineControl_ChangeOutlineType(object sender, EventArgs e)
         {
 
             if (activeChild != null)

@@ -8,8 +8,8 @@ namespace pelveRio
     public class oggOpacityControl : System.Windows.Forms.UserControl
     {
         private System.ComponentModel.IContainer components;
-        public event ChangeCapTypeEventhandler ChangeCapType;
-        public delegate void ChangeCapTypeEventhandler(object sender, System.EventArgs e);
+        public event ChangeOpacityEventhandler ChangeOpacity;
+        public delegate void ChangeOpacityEventhandler(object sender, System.EventArgs e);
         
         private int count = 5;
         private int selected = -1;
@@ -141,9 +141,9 @@ namespace pelveRio
 
         protected virtual void OnChangeOpacity(System.EventArgs e)
         {
-            if (this.ChangeCapType != null)
+            if (this.ChangeOpacity != null)
             {
-                this.ChangeCapType(this, e);
+                this.ChangeOpacity(this, e);
             }
         }
 

@@ -10,8 +10,8 @@ namespace pelveRio
     {
 
         private System.ComponentModel.IContainer components;
-        public event ChangeCapTypeEventhandler ChangeOutlineType;
-        public delegate void ChangeCapTypeEventhandler(object sender, System.EventArgs e);
+        public event ChangeOutlineTypeEventhandler ChangeOutlineType;
+        public delegate void ChangeOutlineTypeEventhandler(object sender, System.EventArgs e);
         
         private int selected = -1;
         private int pwidth = 48;
