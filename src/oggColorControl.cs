@@ -11,9 +11,9 @@ namespace pelveRio
         private const int WM_PAINT = 0xF;//15
         private const int WM_NOTIFY = 0X204E;//8270
         private System.ComponentModel.IContainer components;
-        private System.Drawing.Pen selectedPen = new System.Drawing.Pen(System.Drawing.Color.Black, (float) 2f);
+        private System.Drawing.Pen selectedPen = new System.Drawing.Pen(System.Drawing.Color.Black, 2f);
         private Button colorButton;
-        private int num = 0x10;
+        private int hueCount = 0x10;
         private int cSize;
         private oggGraphicsPath[] hColorPath;
         private oggGraphicsPath[] saveColorPath;
@@ -39,9 +39,9 @@ namespace pelveRio
         	InitializeComponent();
         	
         	//Personal Part
-            this.hColorPath = new oggGraphicsPath[this.num];
-            this.hColors = new Color[this.num];
-            for (int i = 0; i < this.num; i++)
+            this.hColorPath = new oggGraphicsPath[this.hueCount];
+            this.hColors = new Color[this.hueCount];
+            for (int i = 0; i < this.hueCount; i++)
             {
                 this.hColorPath[i] = new oggGraphicsPath();
             }
@@ -130,7 +130,7 @@ namespace pelveRio
         {
             base.OnMouseMove(e);
             this.movingColor.Section = oggColorSection.None;
-            for (int i = 0; i < this.num; i++)
+            for (int i = 0; i < this.hueCount; i++)
             {
                 if (this.hColorPath[i].IsVisible(base.PointToClient(System.Windows.Forms.Cursor.Position)))
                 {
@@ -217,7 +217,7 @@ namespace pelveRio
             
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             
-            for (int i = 0; i < this.num; i++)
+            for (int i = 0; i < this.hueCount; i++)
             {
                 SolidBrush brush = new SolidBrush(this.hColors[i]);
                 this.DrawColorPath(g, this.hColorPath[i].GraphicsPath, brush);
@@ -276,7 +276,7 @@ namespace pelveRio
         
         private void Initialize()
         {
-            for (int i = 0; i < this.num; i++)
+            for (int i = 0; i < this.hueCount; i++)
             {
                 this.createColorFigure(i);
                 this.createColor(i);
@@ -312,14 +312,14 @@ namespace pelveRio
         
         private void createColor(int n)
         {
-            oggHsv hsv = new oggHsv(n * 240 / this.num, 240, 240);
+            oggHsv hsv = new oggHsv(n * oggHsv.Max / this.hueCount, 240, 240);
             this.hColors[n] = hsv.toRGB();
         }
         
         private void createColorFigure(int n)
         {
             oggGraphicsPath path = this.hColorPath[n];
-            float sub = 360f / this.num;
+            float sub = 360f / this.hueCount;
             int left = this.margin;
             int top = this.topMargin + this.margin;
             int width = this.Width - (this.margin * 2);

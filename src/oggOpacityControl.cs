@@ -112,7 +112,7 @@ namespace pelveRio
         }
         
         private int getOpacity(int index) {
-            return (int)System.Math.Round((double)255*(this.count-index)/this.count);
+            return (int)System.Math.Round(255.0*(this.count-index)/this.count);
         }
         
         protected override void OnPaint(PaintEventArgs e) {
