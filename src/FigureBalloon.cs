@@ -32,7 +32,7 @@ namespace pelveRio
 		/// <summary>
 		/// 角丸コントローラの位置
 		/// </summary>
-		protected endOrienation angleCtrlOrienation;
+		protected endOrienation angleCtrlOrientation;
 
 		/// <summary>
 		/// 吹出し尾描写インスタンス
@@ -120,7 +120,7 @@ namespace pelveRio
 				roundBox.endCtrl = this.endCtrl.getSerializeObject();
 				roundBox.endLeftCtrl = this.endLeftCtrl.getSerializeObject();
 				roundBox.endRightCtrl = this.endRightCtrl.getSerializeObject();
-				roundBox.angleCtrlOrienation = this.angleCtrlOrienation;
+				roundBox.angleCtrlOrientation = this.angleCtrlOrientation;
 				roundBox.tailType = this.type;
 				roundBox.rx = this.rx;
 				roundBox.ry = this.ry;
@@ -139,7 +139,7 @@ namespace pelveRio
 				endLeftCtrl.setSerializeObject( roundBox.endLeftCtrl );
 				endRightCtrl.setSerializeObject( roundBox.endRightCtrl );
 
-				this.angleCtrlOrienation = roundBox.angleCtrlOrienation;
+				this.angleCtrlOrientation = roundBox.angleCtrlOrientation;
 				this.TailType = roundBox.tailType;
 
 				this.rx = roundBox.rx;
@@ -160,7 +160,7 @@ namespace pelveRio
 				roundBalloon.endCtrl.CopyFrom( this.endCtrl );
 				roundBalloon.endLeftCtrl.CopyFrom( this.endLeftCtrl );
 				roundBalloon.endRightCtrl.CopyFrom( this.endRightCtrl );
-				roundBalloon.angleCtrlOrienation = this.angleCtrlOrienation;
+				roundBalloon.angleCtrlOrientation = this.angleCtrlOrientation;
 				roundBalloon.type = this.type;
 				roundBalloon.tail = this.tail.Clone() ;
 				roundBalloon.rx = this.rx;
@@ -210,9 +210,9 @@ namespace pelveRio
 
 			setLength();
 
-			endOrienation orienation = getOrienataion();
+			endOrienation orientation = getOrientation();
 
-			updateEndControlPosition(orienation);
+			updateEndControlPosition(orientation);
 		}
 
 		/// <summary>
@@ -225,7 +225,7 @@ namespace pelveRio
 
 			endCtrl.Position = new Point( (int)((this.Width+e.DW)*rx), (int)((this.Height+e.DH)*ry)  );
 
-			updateEndControlPosition( getOrienataion() );
+			updateEndControlPosition( getOrientation() );
 		}
 		#endregion
 
@@ -285,7 +285,7 @@ namespace pelveRio
 
 		protected void setLength()
 		{
-			switch( getOrienataion() )
+			switch( getOrientation() )
 			{
 				case endOrienation.Top:
 				case endOrienation.Bottom:
@@ -316,13 +316,13 @@ namespace pelveRio
 			path.Reset();
 			path.StartFigure();
 
-			endOrienation orienation = getOrienataion();
+			endOrienation orientation = getOrientation();
 
-			updateEndControlPosition(orienation);
+			updateEndControlPosition(orientation);
 
 			if ( dim == 0)
 			{
-				if( orienation == endOrienation.Right )
+				if( orientation == endOrienation.Right )
 				{
 					leftPos = new oggVector2(Width, endLeftCtrl.ValueLength);
 					rightPos = new oggVector2(Width, endRightCtrl.ValueLength);
@@ -336,7 +336,7 @@ namespace pelveRio
 					path.AddLine(Width, 0, Width, Height);
 				}
 
-				if( orienation == endOrienation.Bottom )
+				if( orientation == endOrienation.Bottom )
 				{
 					leftPos = new oggVector2(endRightCtrl.ValueLength, Height);
 					rightPos =new oggVector2( endLeftCtrl.ValueLength, Height);
@@ -350,7 +350,7 @@ namespace pelveRio
 					path.AddLine(Width, Height, 0, Height);
 				}
 
-				if( orienation == endOrienation.Left )
+				if( orientation == endOrienation.Left )
 				{
 					leftPos = new oggVector2(0, endRightCtrl.ValueLength);
 					rightPos =new oggVector2( 0, endLeftCtrl.ValueLength);
@@ -364,7 +364,7 @@ namespace pelveRio
 					path.AddLine(0, Height, 0, 0);
 				}
 
-				if( orienation == endOrienation.Top )
+				if( orientation == endOrienation.Top )
 				{
 					leftPos = new oggVector2(endLeftCtrl.ValueLength, 0);
 					rightPos = new oggVector2(endRightCtrl.ValueLength, 0);
@@ -379,7 +379,7 @@ namespace pelveRio
 				// 右上隅
 				path.AddArc(Width - dim, 0,
 								 dim, dim, 270, 90);
-				if( orienation == endOrienation.Right )
+				if( orientation == endOrienation.Right )
 				{
 					leftPos = new oggVector2( Width, endLeftCtrl.ValueLength);
 					rightPos = new oggVector2( Width, endRightCtrl.ValueLength);
@@ -390,7 +390,7 @@ namespace pelveRio
 				// 右下隅
 				path.AddArc(Width-dim, Height-dim,
 								 dim, dim, 0, 90);
-				if( orienation == endOrienation.Bottom )
+				if( orientation == endOrienation.Bottom )
 				{
 					leftPos = new oggVector2( endRightCtrl.ValueLength, Height);
 					rightPos = new oggVector2( endLeftCtrl.ValueLength, Height);
@@ -401,7 +401,7 @@ namespace pelveRio
 				// 左下隅
 				path.AddArc(0, Height-dim,
 								 dim, dim, 90, 90);
-				if( orienation == endOrienation.Left )
+				if( orientation == endOrienation.Left )
 				{
 					leftPos = new oggVector2( 0, endRightCtrl.ValueLength);
 					rightPos = new oggVector2( 0, endLeftCtrl.ValueLength);
@@ -412,7 +412,7 @@ namespace pelveRio
 				// 左上隅
 				path.AddArc(0, 0,
 								 dim, dim, 180, 90);
-				if( orienation == endOrienation.Top )
+				if( orientation == endOrienation.Top )
 				{
 					leftPos = new oggVector2( endLeftCtrl.ValueLength, 0);
 					rightPos = new oggVector2( endRightCtrl.ValueLength, 0);
@@ -427,7 +427,7 @@ namespace pelveRio
 			tail.addExpandPath( path, (int)leftPos.X, (int)leftPos.Y, (int)rightPos.X, (int)rightPos.Y, endCtrl.Position.X, endCtrl.Position.Y );
 			path.CloseFigure();
 
-			updateEndControlPosition(orienation);
+			updateEndControlPosition(orientation);
 		}
 
 		/// <summary>
@@ -470,7 +470,7 @@ namespace pelveRio
 					endRightCtrl.Min = endLeftCtrl.ValueLength + minWidth;
 					endRightCtrl.Length = Height;
 
-					angleCtrlOrienation = endOrienation.Right;
+					angleCtrlOrientation = endOrienation.Right;
 					break;
 
 				case endOrienation.Top:
@@ -505,11 +505,11 @@ namespace pelveRio
 					endRightCtrl.Min = endLeftCtrl.ValueLength + minWidth;
 					endRightCtrl.Length = Height;
 
-					angleCtrlOrienation = endOrienation.Left;
+					angleCtrlOrientation = endOrienation.Left;
 					break;
 			}
 
-			switch( angleCtrlOrienation )
+			switch( angleCtrlOrientation )
 			{
 				case endOrienation.Left:
 					angleCtrl.Position = new Point(-20, 0);
@@ -526,7 +526,7 @@ namespace pelveRio
 		/// 接続先の部位を知るメソッド
 		/// </summary>
 		/// <returns>接続先の部位</returns>
-		protected endOrienation getOrienataion()
+		protected endOrienation getOrientation()
 		{
 			if( endCtrl.Position.Y < this.Height * endCtrl.Position.X  / Width  )	// 右上隅より上かどうか
 			{

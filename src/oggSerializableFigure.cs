@@ -309,7 +309,7 @@ namespace pelveRio
 		public oggSerializableFigureFreeControl endCtrl = new oggSerializableFigureFreeControl();
 		public oggSerializableFigureLineControl endLeftCtrl = new oggSerializableFigureLineControl();
 		public oggSerializableFigureLineControl endRightCtrl = new oggSerializableFigureLineControl();
-		public endOrienation angleCtrlOrienation;
+		public endOrienation angleCtrlOrientation;
 		public BalloonTailType tailType;
 		public float rx,ry;
 		
@@ -324,7 +324,7 @@ namespace pelveRio
 			endCtrl.WriteXml(writer, "END_CONTROL");
 			endLeftCtrl.WriteXml(writer, "LEFT_CONTROL");
 			endRightCtrl.WriteXml(writer, "RIGHT_CONTROL");
-			writer.Serialize(angleCtrlOrienation, "ANGLECTRL_ORIENTATION");
+			writer.Serialize(angleCtrlOrientation, "ANGLECTRL_ORIENTATION");
 			writer.Serialize(tailType, "TAIL_TYPE");
 			writer.Serialize(rx, "RX");
 			writer.Serialize(ry, "RY");
@@ -344,7 +344,7 @@ namespace pelveRio
 					endRightCtrl.ReadXml(reader);
 					break;
 				case "ANGLECTRL_ORIENTATION":
-					angleCtrlOrienation = (endOrienation)reader.Deserialize(angleCtrlOrienation.GetType());
+					angleCtrlOrientation = (endOrienation)reader.Deserialize(angleCtrlOrientation.GetType());
 					break;
 				case "TAIL_TYPE":
 					tailType = (BalloonTailType)reader.Deserialize(tailType.GetType());
