@@ -451,7 +451,7 @@ namespace pelveRio
 					}
 					else
 					{
-						offset = new Point((pos.X + oAlign.X), (int)(pos.Y + oAlign.Y + columns[columnpos].maxAsent - (int)str.asent));
+						offset = new Point((pos.X + oAlign.X), (int)(pos.Y + oAlign.Y + columns[columnpos].maxAscent - (int)str.ascent));
 					}
 
 					if (drawTextBorder)
@@ -506,11 +506,11 @@ namespace pelveRio
 				{
 					currAlign = str.align;
 					textSize = TextRenderer.MeasureText(g, str.str.Substring(i, 1), str.font, propSize, flgs);
-					if (maxAscent < str.asent)
+					if (maxAscent < str.ascent)
 					{
 						if ((str.str.Substring(i, 1) != Environment.NewLine && str.str.Substring(i, 1) != "\n") || maxAscent == 0)
 						{
-							maxAscent = str.asent;
+							maxAscent = str.ascent;
 						}
 					}
 					if (maxHeight < textSize.Height)
@@ -533,7 +533,7 @@ namespace pelveRio
 						}
 						else
 						{
-							maxAscent = str.asent;
+							maxAscent = str.ascent;
 							maxHeight = str.font.Height;
 						}
 					}
